@@ -1,0 +1,14 @@
+using Xamarin.Forms;
+
+namespace SYSATIX.APP.ME
+{
+	/// <summary>
+	/// Adds nothing to TextCell. Only its distinct type sets it apart.
+	/// </summary>
+	public class CustomTextCell : TextCell
+	{
+		public CustomTextCell ()
+		{
+		}
+	}
+}

@@ -1,0 +1,29 @@
+using Xamarin.Forms;
+using Telerik.XamarinForms;
+using Telerik.XamarinForms.Input;
+using Xamarin.Forms.Platform.Android;
+using Android.Widget;
+using Android.Content;
+using Android.Runtime;
+using Android.Views;
+using Android.Support.V4.View;
+
+using SYSATIX.APP.ME.Droid;
+using Android.Views.Animations;
+
+namespace SYSATIX.APP.ME.Droid
+{
+    /// <summary>
+    /// Passes the element through to the base renderer without changes.
+    /// </summary>
+    public class CustomCalendarMonthViewRenderer : ViewRenderer
+    {    
+        protected override void OnElementChanged(ElementChangedEventArgs<Xamarin.Forms.View> e)
+        {
+            base.OnElementChanged(e);
+
+                 // The element is read as dynamic but not used further.
+                 var element = e.NewElement as dynamic;
+        }
+    }
+}
