@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Globalization;
 using SQLite.Net;
+using SYSATIX.APP.ME.Model;
 
 namespace SYSATIX.APP.ME
 {

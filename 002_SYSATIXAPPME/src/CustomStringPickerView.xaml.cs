@@ -33,7 +33,7 @@ namespace SYSATIX.APP.ME
 		/// Items are added in dictionary key order, so defaultIndex refers to that order; a null
 		/// dic clears the items but keeps the previous _dic.
 		/// </summary>
-		public void InitializePicker(Dictionary<string, string> dic, int defaultIndex){
+		public void InitializePicker(Dictionary<string, string> dic, int defaultIndex = 0){
 			if (pickerHidden.Items.Count > 0) {
 				pickerHidden.Items.Clear ();
 				pickerHidden.SelectedIndex = 0;

@@ -8,6 +8,7 @@ namespace SYSATIX.APP.ME
     using System.Linq;
     using Telerik.XamarinForms.Common;
     using Telerik.XamarinForms.Input;
+    using SYSATIX.APP.ME.Resources;
     using Xamarin.Forms;
     using Xamarin.Forms.Xaml;
 
@@ -111,14 +112,14 @@ namespace SYSATIX.APP.ME
             this.Title = SYSATIX.APP.ME.Resources.AppResources.leaveRequestPageTitle;
             if (Session.User.IsTrainingUser)
             {
-                this.Title = Resources.AppResources.genericTrainingText + " - " + this.Title;
+                this.Title = AppResources.genericTrainingText + " - " + this.Title;
             }
 
             this.groupAllowanceEnbaled = _groupAccountVisible;
             this.personalAllowanceEnabled = _personalAccountVisible;
 
-            this.PersonalLabel.Text = Resources.AppResources.segmentViewerPagePersonalAccountText;
-            this.GroupLabel.Text = Resources.AppResources.segmentViewerPageGroupAccountText;
+            this.PersonalLabel.Text = AppResources.segmentViewerPagePersonalAccountText;
+            this.GroupLabel.Text = AppResources.segmentViewerPageGroupAccountText;
 
             // Windows and Android use the shared background image. iOS uses a plain white
             // background.
@@ -157,25 +158,25 @@ namespace SYSATIX.APP.ME
             // together with an icon. The button does the same thing on every platform.
             if ((Device.OS == TargetPlatform.iOS) || (Device.OS == TargetPlatform.Android))
             {
-                this.ToolbarItems.Add(new ToolbarItem(Resources.AppResources.genericNextText + " >", null, async () =>
+                this.ToolbarItems.Add(new ToolbarItem(AppResources.genericNextText + " >", null, async () =>
                 {
                     // Only users signed in by domain can choose between a full day and a partial
                     // day. Everyone else always goes to the full-day form.
                     if (Session.User.IsAuthenticatedByDomain)
                     {
                         string answer = await DisplayActionSheet(
-                                            Resources.AppResources.leaveRequestPageTitle,
-                                            Resources.AppResources.genericCancelText,
+                                            AppResources.leaveRequestPageTitle,
+                                            AppResources.genericCancelText,
                                             null,
-                                            Resources.AppResources.WFMPageCreateAllDayText,
-                                            Resources.AppResources.leaveRequestPageCreatePartialDayText);
+                                            AppResources.WFMPageCreateAllDayText,
+                                            AppResources.leaveRequestPageCreatePartialDayText);
                         // The choice is matched against the displayed resource text. Cancel, or
                         // dismissing the sheet, matches neither branch, so no page opens.
-                        if (answer == Resources.AppResources.leaveRequestPageCreatePartialDayText)
+                        if (answer == AppResources.leaveRequestPageCreatePartialDayText)
                         {
                             await this.Navigation.PushAsync(new LeaveRequestSubmitPage(this.selectedDate, false));
                         }
-                        else if (answer == Resources.AppResources.WFMPageCreateAllDayText)
+                        else if (answer == AppResources.WFMPageCreateAllDayText)
                         {
                             await this.Navigation.PushAsync(new LeaveRequestSubmitPage(this.selectedDate, true));
                         }
@@ -188,21 +189,21 @@ namespace SYSATIX.APP.ME
             }
             else
             {
-                this.ToolbarItems.Add(new ToolbarItem(Resources.AppResources.genericNextText, "NextIcon.png", async () =>
+                this.ToolbarItems.Add(new ToolbarItem(AppResources.genericNextText, "NextIcon.png", async () =>
                 {
                     if (Session.User.IsAuthenticatedByDomain)
                     {
                         string answer = await DisplayActionSheet(
-                                            Resources.AppResources.leaveRequestPageTitle,
-                                            Resources.AppResources.genericCancelText,
+                                            AppResources.leaveRequestPageTitle,
+                                            AppResources.genericCancelText,
                                             null,
-                                            Resources.AppResources.WFMPageCreateAllDayText,
-                                            Resources.AppResources.leaveRequestPageCreatePartialDayText);
-                        if (answer == Resources.AppResources.leaveRequestPageCreatePartialDayText)
+                                            AppResources.WFMPageCreateAllDayText,
+                                            AppResources.leaveRequestPageCreatePartialDayText);
+                        if (answer == AppResources.leaveRequestPageCreatePartialDayText)
                         {
                             await this.Navigation.PushAsync(new LeaveRequestSubmitPage(this.selectedDate, false));
                         }
-                        else if (answer == Resources.AppResources.WFMPageCreateAllDayText)
+                        else if (answer == AppResources.WFMPageCreateAllDayText)
                         {
                             await this.Navigation.PushAsync(new LeaveRequestSubmitPage(this.selectedDate, true));
                         }

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using Acr.UserDialogs;
 using SYSATIX.APP.ME.Model;
+using SYSATIX.APP.ME.Resources;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
@@ -45,11 +46,11 @@ namespace SYSATIX.APP.ME
         {
             InitializeComponent ();
 
-            Title = Resources.AppResources.leaveRequestPageTitle;
+            Title = AppResources.leaveRequestPageTitle;
 
             // The training prefix keeps simulated mode visible in the page title.
             if (Session.User.IsTrainingUser) {
-                Title = Resources.AppResources.genericTrainingText + " - " + Title;
+                Title = AppResources.genericTrainingText + " - " + Title;
 
             }
 
@@ -71,21 +72,21 @@ namespace SYSATIX.APP.ME
 
             txtMemo = new Editor();
 
-            pickerLeaveType.Title = Resources.AppResources.leaveRequestSubmitPageLeavepckrLeaveTypeText;
-            pickerSegmentType.Title = Resources.AppResources.leaveRequestSubmitPageLeavepckrSegmentTypeText;
-            pickerNominalDateType.Title = Resources.AppResources.leaveRequestSubmitPageNomDateText;
+            pickerLeaveType.Title = AppResources.leaveRequestSubmitPageLeavepckrLeaveTypeText;
+            pickerSegmentType.Title = AppResources.leaveRequestSubmitPageLeavepckrSegmentTypeText;
+            pickerNominalDateType.Title = AppResources.leaveRequestSubmitPageNomDateText;
 
-            pickerStartDate.Title = Resources.AppResources.leaveRequestSubmitPageStartDateText;
-            pickerEndDate.Title = Resources.AppResources.leaveRequestSubmitPageStopDateText;
+            pickerStartDate.Title = AppResources.leaveRequestSubmitPageStartDateText;
+            pickerEndDate.Title = AppResources.leaveRequestSubmitPageStopDateText;
 
-            pickerStartTime.Title = Resources.AppResources.leaveRequestSubmitPageStartTimeText;
-            pickerEndTime.Title = Resources.AppResources.leaveRequestSubmitPageStopTimeText;
+            pickerStartTime.Title = AppResources.leaveRequestSubmitPageStartTimeText;
+            pickerEndTime.Title = AppResources.leaveRequestSubmitPageStopTimeText;
 
             txtMemo.Keyboard = Keyboard.Text;
             txtMemo.HeightRequest = 50;
 
             // Add in Submit Button to the Form
-            Button btnSubmit = new Button { Text = Resources.AppResources.genericSubmitText };
+            Button btnSubmit = new Button { Text = AppResources.genericSubmitText };
             btnSubmit.Clicked += btnSubmit_OnClick;
 
             // iOS holds every field in a TableView. Other platforms stack the pickers and put only
@@ -120,7 +121,7 @@ namespace SYSATIX.APP.ME
                                     new ViewCell{View = pickerStartDate},
                                     new ViewCell{View = pickerEndDate},
                                 },
-                                new TableSection(Resources.AppResources.leaveRequestSubmitPageMemoText)
+                                new TableSection(AppResources.leaveRequestSubmitPageMemoText)
                                 {
                                     new ViewCell{View = txtMemo},
                                 },
@@ -159,7 +160,7 @@ namespace SYSATIX.APP.ME
                                     new ViewCell{View = pickerEndTime},
                                     new ViewCell{View = pickerNominalDateType},
                                 },
-                                new TableSection(Resources.AppResources.leaveRequestSubmitPageMemoText)
+                                new TableSection(AppResources.leaveRequestSubmitPageMemoText)
                                 {
                                     new ViewCell{View = txtMemo},
                                 },
@@ -194,7 +195,7 @@ namespace SYSATIX.APP.ME
                                 new ViewCell{View = pickerStartDate},
                                 new ViewCell{View = pickerEndDate},
                             },
-                            new TableSection(Resources.AppResources.leaveRequestSubmitPageMemoText)
+                            new TableSection(AppResources.leaveRequestSubmitPageMemoText)
                             {
                                 new ViewCell{View = txtMemo},
                             },
@@ -243,7 +244,7 @@ namespace SYSATIX.APP.ME
                         pickerLayout2.Children.Add(pickerEndTime);
                         pickerLayout2.Children.Add(pickerNominalDateType);
                     }
-                    pickerLayout2.Children.Add(new StackLayout{Children = {new Label{Text = Resources.AppResources.leaveRequestSubmitPageMemoText, FontSize=10, TextColor=Color.Accent}}});
+                    pickerLayout2.Children.Add(new StackLayout{Children = {new Label{Text = AppResources.leaveRequestSubmitPageMemoText, FontSize=10, TextColor=Color.Accent}}});
                     pickerLayout2.Children.Add(txtMemo);
                     mainLayout.Children.Add(pickerLayout2);
 
@@ -278,7 +279,7 @@ namespace SYSATIX.APP.ME
                     pickerLayout2.Orientation = StackOrientation.Vertical;
                     pickerLayout2.Children.Add(pickerStartDate);
                     pickerLayout2.Children.Add(pickerEndDate);
-                    pickerLayout2.Children.Add(new StackLayout{Children = {new Label{Text = Resources.AppResources.leaveRequestSubmitPageMemoText, FontSize=10, TextColor=Color.Accent}}});
+                    pickerLayout2.Children.Add(new StackLayout{Children = {new Label{Text = AppResources.leaveRequestSubmitPageMemoText, FontSize=10, TextColor=Color.Accent}}});
                     pickerLayout2.Children.Add(txtMemo);
                     mainLayout.Children.Add(pickerLayout2);
 
@@ -566,11 +567,11 @@ namespace SYSATIX.APP.ME
         {
             if (!IsAllDay)
             {
-                segmentTypes.Add(Resources.AppResources.leaveRequestSubmitPagePartialDayText, "Detailed Segment");
+                segmentTypes.Add(AppResources.leaveRequestSubmitPagePartialDayText, "Detailed Segment");
             }
             else
             {
-                segmentTypes.Add(Resources.AppResources.leaveRequestSubmitPageFullDayText, "General Segment");
+                segmentTypes.Add(AppResources.leaveRequestSubmitPageFullDayText, "General Segment");
             }
             
             pickerSegmentType.InitializePicker(segmentTypes, 0);
@@ -582,11 +583,11 @@ namespace SYSATIX.APP.ME
         /// </summary>
         public async void getNominalDateTypes()
         {
-            nominalDateTypes.Add(Resources.AppResources.leaveRequestSubmitPageSameDayText, "sameDay");
-            nominalDateTypes.Add(Resources.AppResources.leaveRequestSubmitPageDayBeforeText, "dayBefore");
-            nominalDateTypes.Add(Resources.AppResources.leaveRequestSubmitPageDayAfterText, "dayAfter");
-            nominalDateTypes.Add(Resources.AppResources.leaveRequestSubmitPage2DayBeforeText, "twoDaysBefore");
-            nominalDateTypes.Add(Resources.AppResources.leaveRequestSubmitPage2DayAfterText, "twoDaysAfter");
+            nominalDateTypes.Add(AppResources.leaveRequestSubmitPageSameDayText, "sameDay");
+            nominalDateTypes.Add(AppResources.leaveRequestSubmitPageDayBeforeText, "dayBefore");
+            nominalDateTypes.Add(AppResources.leaveRequestSubmitPageDayAfterText, "dayAfter");
+            nominalDateTypes.Add(AppResources.leaveRequestSubmitPage2DayBeforeText, "twoDaysBefore");
+            nominalDateTypes.Add(AppResources.leaveRequestSubmitPage2DayAfterText, "twoDaysAfter");
 
             pickerNominalDateType.InitializePicker(nominalDateTypes, 0);
         }

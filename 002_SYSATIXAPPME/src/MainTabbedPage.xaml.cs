@@ -1,6 +1,5 @@
 using Acr.UserDialogs;
-using SQLite.Net.Attributes;
-using Telerik.XamarinForms.InputPrimitives;
+using SYSATIX.APP.ME.Resources;
 using Xamarin.Forms;
 
 namespace SYSATIX.APP.ME
@@ -14,7 +13,7 @@ namespace SYSATIX.APP.ME
 			// Prefixes the title set in XAML.
 			if (Session.User.IsTrainingUser)
 			{
-				Title = Resources.AppResources.genericTrainingText + " - " + Title;
+				Title = AppResources.genericTrainingText + " - " + Title;
 			}
 
 			this.CurrentPageChanged += (sender, e) =>
@@ -24,26 +23,26 @@ namespace SYSATIX.APP.ME
 				{
 					// The title is rebuilt from resources before the prefix, so repeated switches
 					// never double the training label.
-					Title = Resources.AppResources.WFMTabWFMTitle;
+					Title = AppResources.WFMTabWFMTitle;
 					if (Session.User.IsTrainingUser)
 					{
-						Title = Resources.AppResources.genericTrainingText + " - " + Title;
+						Title = AppResources.genericTrainingText + " - " + Title;
 					}
 				}
 				else if (CurrentPage.GetType() == typeof(NotificationsPage))
 				{
-					Title = Resources.AppResources.WFMTabNotificationTitle;
+					Title = AppResources.WFMTabNotificationTitle;
 					if (Session.User.IsTrainingUser)
 					{
-						Title = Resources.AppResources.genericTrainingText + " - " + Title;
+						Title = AppResources.genericTrainingText + " - " + Title;
 					}
 				}
 				else if (CurrentPage.GetType() == typeof(SettingsPage))
 				{
-					Title = Resources.AppResources.settingsPageTitle;
+					Title = AppResources.settingsPageTitle;
 					if (Session.User.IsTrainingUser)
 					{
-						Title = Resources.AppResources.genericTrainingText + " - " + Title;
+						Title = AppResources.genericTrainingText + " - " + Title;
 					}
 				}
 			};

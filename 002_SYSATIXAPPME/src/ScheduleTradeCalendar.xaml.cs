@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Telerik.XamarinForms.Input;
 using Telerik.XamarinForms.Common;
-using Syncfusion.SfChart.XForms;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using System.Linq;

@@ -4,7 +4,6 @@ using Xamarin.Forms;
 using System.Threading.Tasks;
 using Telerik.XamarinForms.Input;
 using Acr.UserDialogs;
-using Synchfusion = Syncfusion.SfChart.XForms;
 using System.Linq;
 using System.Globalization;
 

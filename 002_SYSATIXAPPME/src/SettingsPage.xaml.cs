@@ -1,6 +1,8 @@
 using System;
 using System.Threading.Tasks;
 
+using SYSATIX.APP.ME.Resources;
+
 using Xamarin.Forms;
 using Telerik.XamarinForms.Input;
 
@@ -26,11 +28,11 @@ namespace SYSATIX.APP.ME
                 firstRow.Height = 140.0;
             }
 
-            this.Title = Resources.AppResources.settingsPageTitle;
-            txtMenuAbout.Text = Resources.AppResources.settingsPageAboutMenuText;
-            txtMenuProfile.Text = Resources.AppResources.settingsPageProfileMenuText;
-            txtMenuSystemStatus.Text = Resources.AppResources.settingsPageSystemStatusMenuText;
-            btnChangeLoginDetails.Text = Resources.AppResources.settingsPageChangeLoginDetailsBtnText;
+            this.Title = AppResources.settingsPageTitle;
+            txtMenuAbout.Text = AppResources.settingsPageAboutMenuText;
+            txtMenuProfile.Text = AppResources.settingsPageProfileMenuText;
+            txtMenuSystemStatus.Text = AppResources.settingsPageSystemStatusMenuText;
+            btnChangeLoginDetails.Text = AppResources.settingsPageChangeLoginDetailsBtnText;
 
             btnChangeLoginDetails.FontSize = 13;
         }
@@ -68,7 +70,7 @@ namespace SYSATIX.APP.ME
                 //internet connectivity
                 if (Session.User.IsTrainingUser)
                 {
-                    txtTraingMode.Text = Resources.AppResources.settingsPageTrainingModeText;
+                    txtTraingMode.Text = AppResources.settingsPageTrainingModeText;
                     txtTraingMode.TextColor = Color.Blue;
                 }
                 else
@@ -84,19 +86,19 @@ namespace SYSATIX.APP.ME
                     //check if host is reachable
                     if (isReachable)
                     {
-                        txtTraingMode.Text = Resources.AppResources.settingsPageConnectedModeText;
+                        txtTraingMode.Text = AppResources.settingsPageConnectedModeText;
                         txtTraingMode.TextColor = Color.FromRgb(50, 205, 50);
                     }
                     else
                     {
-                        txtTraingMode.Text = Resources.AppResources.settingsPageOfflineModeText;
+                        txtTraingMode.Text = AppResources.settingsPageOfflineModeText;
                         txtTraingMode.TextColor = Color.Red;
                     }
                 }
 
                 // The leading space in the format string separates the date from the resource
                 // text, e.g. "Last checked Mar 05 2016 3:07:09 PM".
-                txtLastCheckedDate.Text = Resources.AppResources.settingsPageLastCheckedText + DateTime.Now.ToString(" MMM dd yyyy h:mm:ss tt");
+                txtLastCheckedDate.Text = AppResources.settingsPageLastCheckedText + DateTime.Now.ToString(" MMM dd yyyy h:mm:ss tt");
                 txtLastCheckedDate.TextColor = Color.FromRgba(85, 165, 206, 255);
                 txtLastCheckedDate.FontSize = 14;
                 txtLastCheckedDate.HorizontalOptions = LayoutOptions.Center;

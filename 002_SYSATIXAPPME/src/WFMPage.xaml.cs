@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 
+using SYSATIX.APP.ME.Resources;
+
 using Xamarin.Forms;
 using Telerik.XamarinForms.Input;
 
@@ -59,12 +61,12 @@ namespace SYSATIX.APP.ME
             btnScheduleTrade.GestureRecognizers.Add(new TapGestureRecognizer { Command = new Command(() => btnScheduleTrade_OnClick(null, null)) });
 
 
-            this.Title = Resources.AppResources.WFMPageTitle;
-            btnWFMScheduleViewerText.Text = Resources.AppResources.WFMPageScheduleViewerText;
-            btnWFMSegmentRequestText.Text = Resources.AppResources.WFMPageSegmentRequestText;
-            btnWFMRequestViewerText.Text = Resources.AppResources.WFMPageRequestViewerText;
-            btnWFMAgentProdutivityText.Text = Resources.AppResources.WFMPageAgentProductivityText;
-            btnWFMScheduleTradeText.Text = Resources.AppResources.WFMPageScheduleTradeText;
+            this.Title = AppResources.WFMPageTitle;
+            btnWFMScheduleViewerText.Text = AppResources.WFMPageScheduleViewerText;
+            btnWFMSegmentRequestText.Text = AppResources.WFMPageSegmentRequestText;
+            btnWFMRequestViewerText.Text = AppResources.WFMPageRequestViewerText;
+            btnWFMAgentProdutivityText.Text = AppResources.WFMPageAgentProductivityText;
+            btnWFMScheduleTradeText.Text = AppResources.WFMPageScheduleTradeText;
 
 
 
@@ -148,20 +150,20 @@ namespace SYSATIX.APP.ME
                 {
                     // Reached only when ScheduleEditor alone is allowed; the user skips the
                     // balance page and picks all-day or partial-day directly.
-                    string answer = await this.DisplayActionSheet(Resources.AppResources.WFMPageSegmentRequestText, Resources.AppResources.genericCancelText ,null,
-                              Resources.AppResources.WFMPageCreateAllDayText,
-                              Resources.AppResources.WFMPageCreatePartialDayText
+                    string answer = await this.DisplayActionSheet(AppResources.WFMPageSegmentRequestText, AppResources.genericCancelText ,null,
+                              AppResources.WFMPageCreateAllDayText,
+                              AppResources.WFMPageCreatePartialDayText
                               );
 
                     // Cancel or dismissing the sheet matches neither option, so nothing opens.
-                    if (answer == Resources.AppResources.WFMPageCreatePartialDayText)
+                    if (answer == AppResources.WFMPageCreatePartialDayText)
                     {
                         using (Acr.UserDialogs.UserDialogs.Instance.Loading(AppConstants.GenericLoadingMsg))
                         {
                             await this.Navigation.PushAsync(new LeaveRequestSubmitPage(DateTime.Now, false));
                         }
                     }
-                    else if (answer == Resources.AppResources.WFMPageCreateAllDayText)
+                    else if (answer == AppResources.WFMPageCreateAllDayText)
                     {
                         using (Acr.UserDialogs.UserDialogs.Instance.Loading(AppConstants.GenericLoadingMsg))
                         {

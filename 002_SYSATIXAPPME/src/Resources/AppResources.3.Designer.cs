@@ -2182,5 +2182,109 @@ namespace SYSATIX.APP.ME.Resources {
                 return ResourceManager.GetString("WFMTabWFMTitle", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Back-up Manager.
+        /// </summary>
+        internal static string BackupsPageTitle {
+            get {
+                return ResourceManager.GetString("BackupsPageTitle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to .
+        /// </summary>
+        internal static string backupViewPageText {
+            get {
+                return ResourceManager.GetString("backupViewPageText", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to By continuing to use this system, you acknowledge your awareness of and agreement to the following:
+        ///
+        ///You are accessing a U.S. Government (USG) Information System (IS) that is provided for USG-authorized use only.
+        ///By using this IS (which includes any device attached to this IS), you consent to the following conditions:
+        ///
+        ///• The USG routinely intercepts and monitors communications on this IS for purposes including, but not limited to, penetration testing, COMSEC monitoring, network operations and defense, personnel misconduct (PM) [rest of string was truncated]&quot;;.
+        /// </summary>
+        internal static string cdTermsConditionsText {
+            get {
+                return ResourceManager.GetString("cdTermsConditionsText", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to .
+        /// </summary>
+        internal static string CellMessageMealTicket {
+            get {
+                return ResourceManager.GetString("CellMessageMealTicket", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to .
+        /// </summary>
+        internal static string CellMessageTime {
+            get {
+                return ResourceManager.GetString("CellMessageTime", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Calendar .
+        /// </summary>
+        internal static string CellMessageTitle {
+            get {
+                return ResourceManager.GetString("CellMessageTitle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to .
+        /// </summary>
+        internal static string CellMessageXman {
+            get {
+                return ResourceManager.GetString("CellMessageXman", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Enter new Password.
+        /// </summary>
+        internal static string ChangePasswordNewPwdPlaceHolder {
+            get {
+                return ResourceManager.GetString("ChangePasswordNewPwdPlaceHolder", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Please enter at least 1 upper case and 1 special case character.
+        /// </summary>
+        internal static string ChangePasswordNewPwdValidation1 {
+            get {
+                return ResourceManager.GetString("ChangePasswordNewPwdValidation1", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Please enter a minimum of 6 characters.
+        /// </summary>
+        internal static string ChangePasswordNewPwdValidation2 {
+            get {
+                return ResourceManager.GetString("ChangePasswordNewPwdValidation2", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Password.
+        /// </summary>
+        internal static string ChangePasswordTitle {
+            get {
+                return ResourceManager.GetString("ChangePasswordTitle", resourceCulture);
+            }
+        }
     }
 }

@@ -1,0 +1,37 @@
+using System;
+
+using Xamarin.Forms;
+
+using SYSATIX.APP.ME.Resources;
+
+namespace SYSATIX.APP.ME
+{
+	public partial class LeaveRequestGroupAllowancePage : ContentPage
+	{
+		/// <summary>
+		/// Shows one group allowance's balance and when it was last updated. LeaveRequestPage also
+		/// opens this page with null when its selection is cleared; the rows then stay empty.
+		/// </summary>
+		public LeaveRequestGroupAllowancePage (PersonalAccountBalance groupAllowance)
+		{
+			InitializeComponent ();
+
+			Title = AppResources.segmentViewerPageGroupAccountText;
+
+			if (Session.User.IsTrainingUser)
+			{
+				Title = AppResources.genericTrainingText + " - " + Title;
+			}
+
+			lastUpdatedText.Title = AppResources.genericLastUpdatedText;
+
+			if (groupAllowance != null)
+			{
+				tblSectionGroupAllowance.Title = groupAllowance.description;
+				balanceText.Title = groupAllowance.code;
+				balanceText.Detail = groupAllowance.BalanceString;
+				lastUpdatedText.Detail = groupAllowance.lastUpdateDate;
+			}
+		}
+	}
+}
