@@ -210,7 +210,17 @@ namespace Com.Taltetix.Weekview {
 			}
 			// Metadata.xml XPath method reference: path="/api/package[@name='com.taltetix.weekview']/class[@name='WeekView']/method[@name='setColumnGap' and count(parameter)=1 and parameter[1][@type='int']]"
 			[Register ("setColumnGap", "(I)V", "GetSetColumnGap_IHandler")]
-			set {}
+			set {
+				if (id_setColumnGap_I == IntPtr.Zero)
+					id_setColumnGap_I = JNIEnv.GetMethodID (class_ref, "setColumnGap", "(I)V");
+				try {
+					if (GetType () == ThresholdType)
+						JNIEnv.CallVoidMethod  (Handle, id_setColumnGap_I, new JValue (value));
+					else
+						JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setColumnGap", "(I)V"), new JValue (value));
+				} finally {
+				}
+			}
 		}
 
 		static Delegate cb_getDateTimeInterpreter;
@@ -272,7 +282,17 @@ namespace Com.Taltetix.Weekview {
 			}
 			// Metadata.xml XPath method reference: path="/api/package[@name='com.taltetix.weekview']/class[@name='WeekView']/method[@name='setDateTimeInterpreter' and count(parameter)=1 and parameter[1][@type='com.taltetix.weekview.DateTimeInterpreter']]"
 			[Register ("setDateTimeInterpreter", "(Lcom/taltetix/weekview/DateTimeInterpreter;)V", "GetSetDateTimeInterpreter_Lcom_taltetix_weekview_DateTimeInterpreter_Handler")]
-			set {}
+			set {
+				if (id_setDateTimeInterpreter_Lcom_taltetix_weekview_DateTimeInterpreter_ == IntPtr.Zero)
+					id_setDateTimeInterpreter_Lcom_taltetix_weekview_DateTimeInterpreter_ = JNIEnv.GetMethodID (class_ref, "setDateTimeInterpreter", "(Lcom/taltetix/weekview/DateTimeInterpreter;)V");
+				try {
+					if (GetType () == ThresholdType)
+						JNIEnv.CallVoidMethod  (Handle, id_setDateTimeInterpreter_Lcom_taltetix_weekview_DateTimeInterpreter_, new JValue (value));
+					else
+						JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setDateTimeInterpreter", "(Lcom/taltetix/weekview/DateTimeInterpreter;)V"), new JValue (value));
+				} finally {
+				}
+			}
 		}
 
 		static Delegate cb_getDayBackgroundColor;
@@ -324,7 +344,17 @@ namespace Com.Taltetix.Weekview {
 			}
 			// Metadata.xml XPath method reference: path="/api/package[@name='com.taltetix.weekview']/class[@name='WeekView']/method[@name='setDayBackgroundColor' and count(parameter)=1 and parameter[1][@type='int']]"
 			[Register ("setDayBackgroundColor", "(I)V", "GetSetDayBackgroundColor_IHandler")]
-			set {}
+			set {
+				if (id_setDayBackgroundColor_I == IntPtr.Zero)
+					id_setDayBackgroundColor_I = JNIEnv.GetMethodID (class_ref, "setDayBackgroundColor", "(I)V");
+				try {
+					if (GetType () == ThresholdType)
+						JNIEnv.CallVoidMethod  (Handle, id_setDayBackgroundColor_I, new JValue (value));
+					else
+						JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setDayBackgroundColor", "(I)V"), new JValue (value));
+				} finally {
+				}
+			}
 		}
 
 		static Delegate cb_getDayNameLength;
@@ -377,7 +407,17 @@ namespace Com.Taltetix.Weekview {
 			}
 			// Metadata.xml XPath method reference: path="/api/package[@name='com.taltetix.weekview']/class[@name='WeekView']/method[@name='setDayNameLength' and count(parameter)=1 and parameter[1][@type='int']]"
 			[Register ("setDayNameLength", "(I)V", "GetSetDayNameLength_IHandler")]
-			set {}
+			set {
+				if (id_setDayNameLength_I == IntPtr.Zero)
+					id_setDayNameLength_I = JNIEnv.GetMethodID (class_ref, "setDayNameLength", "(I)V");
+				try {
+					if (GetType () == ThresholdType)
+						JNIEnv.CallVoidMethod  (Handle, id_setDayNameLength_I, new JValue (value));
+					else
+						JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setDayNameLength", "(I)V"), new JValue (value));
+				} finally {
+				}
+			}
 		}
 
 		static Delegate cb_getDefaultEventColor;
@@ -429,7 +469,17 @@ namespace Com.Taltetix.Weekview {
 			}
 			// Metadata.xml XPath method reference: path="/api/package[@name='com.taltetix.weekview']/class[@name='WeekView']/method[@name='setDefaultEventColor' and count(parameter)=1 and parameter[1][@type='int']]"
 			[Register ("setDefaultEventColor", "(I)V", "GetSetDefaultEventColor_IHandler")]
-			set {}
+			set {
+				if (id_setDefaultEventColor_I == IntPtr.Zero)
+					id_setDefaultEventColor_I = JNIEnv.GetMethodID (class_ref, "setDefaultEventColor", "(I)V");
+				try {
+					if (GetType () == ThresholdType)
+						JNIEnv.CallVoidMethod  (Handle, id_setDefaultEventColor_I, new JValue (value));
+					else
+						JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setDefaultEventColor", "(I)V"), new JValue (value));
+				} finally {
+				}
+			}
 		}
 
 		static Delegate cb_getEmptyViewClickListener;
@@ -486,7 +536,17 @@ namespace Com.Taltetix.Weekview {
 			}
 			// Metadata.xml XPath method reference: path="/api/package[@name='com.taltetix.weekview']/class[@name='WeekView']/method[@name='setEmptyViewClickListener' and count(parameter)=1 and parameter[1][@type='com.taltetix.weekview.WeekView.EmptyViewClickListener']]"
 			[Register ("setEmptyViewClickListener", "(Lcom/taltetix/weekview/WeekView$EmptyViewClickListener;)V", "GetSetEmptyViewClickListener_Lcom_taltetix_weekview_WeekView_EmptyViewClickListener_Handler")]
-			set {}
+			set {
+				if (id_setEmptyViewClickListener_Lcom_taltetix_weekview_WeekView_EmptyViewClickListener_ == IntPtr.Zero)
+					id_setEmptyViewClickListener_Lcom_taltetix_weekview_WeekView_EmptyViewClickListener_ = JNIEnv.GetMethodID (class_ref, "setEmptyViewClickListener", "(Lcom/taltetix/weekview/WeekView$EmptyViewClickListener;)V");
+				try {
+					if (GetType () == ThresholdType)
+						JNIEnv.CallVoidMethod  (Handle, id_setEmptyViewClickListener_Lcom_taltetix_weekview_WeekView_EmptyViewClickListener_, new JValue (value));
+					else
+						JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setEmptyViewClickListener", "(Lcom/taltetix/weekview/WeekView$EmptyViewClickListener;)V"), new JValue (value));
+				} finally {
+				}
+			}
 		}
 
 		static Delegate cb_getEmptyViewLongPressListener;
@@ -539,7 +599,17 @@ namespace Com.Taltetix.Weekview {
 			}
 			// Metadata.xml XPath method reference: path="/api/package[@name='com.taltetix.weekview']/class[@name='WeekView']/method[@name='setEmptyViewLongPressListener' and count(parameter)=1 and parameter[1][@type='com.taltetix.weekview.WeekView.EmptyViewLongPressListener']]"
 			[Register ("setEmptyViewLongPressListener", "(Lcom/taltetix/weekview/WeekView$EmptyViewLongPressListener;)V", "GetSetEmptyViewLongPressListener_Lcom_taltetix_weekview_WeekView_EmptyViewLongPressListener_Handler")]
-			set {}
+			set {
+				if (id_setEmptyViewLongPressListener_Lcom_taltetix_weekview_WeekView_EmptyViewLongPressListener_ == IntPtr.Zero)
+					id_setEmptyViewLongPressListener_Lcom_taltetix_weekview_WeekView_EmptyViewLongPressListener_ = JNIEnv.GetMethodID (class_ref, "setEmptyViewLongPressListener", "(Lcom/taltetix/weekview/WeekView$EmptyViewLongPressListener;)V");
+				try {
+					if (GetType () == ThresholdType)
+						JNIEnv.CallVoidMethod  (Handle, id_setEmptyViewLongPressListener_Lcom_taltetix_weekview_WeekView_EmptyViewLongPressListener_, new JValue (value));
+					else
+						JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setEmptyViewLongPressListener", "(Lcom/taltetix/weekview/WeekView$EmptyViewLongPressListener;)V"), new JValue (value));
+				} finally {
+				}
+			}
 		}
 
 		static Delegate cb_getEventClickListener;
@@ -629,7 +699,17 @@ namespace Com.Taltetix.Weekview {
 			}
 			// Metadata.xml XPath method reference: path="/api/package[@name='com.taltetix.weekview']/class[@name='WeekView']/method[@name='setEventLongPressListener' and count(parameter)=1 and parameter[1][@type='com.taltetix.weekview.WeekView.EventLongPressListener']]"
 			[Register ("setEventLongPressListener", "(Lcom/taltetix/weekview/WeekView$EventLongPressListener;)V", "GetSetEventLongPressListener_Lcom_taltetix_weekview_WeekView_EventLongPressListener_Handler")]
-			set {}
+			set {
+				if (id_setEventLongPressListener_Lcom_taltetix_weekview_WeekView_EventLongPressListener_ == IntPtr.Zero)
+					id_setEventLongPressListener_Lcom_taltetix_weekview_WeekView_EventLongPressListener_ = JNIEnv.GetMethodID (class_ref, "setEventLongPressListener", "(Lcom/taltetix/weekview/WeekView$EventLongPressListener;)V");
+				try {
+					if (GetType () == ThresholdType)
+						JNIEnv.CallVoidMethod  (Handle, id_setEventLongPressListener_Lcom_taltetix_weekview_WeekView_EventLongPressListener_, new JValue (value));
+					else
+						JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setEventLongPressListener", "(Lcom/taltetix/weekview/WeekView$EventLongPressListener;)V"), new JValue (value));
+				} finally {
+				}
+			}
 		}
 
 		static Delegate cb_getEventMarginVertical;
@@ -681,7 +761,17 @@ namespace Com.Taltetix.Weekview {
 			}
 			// Metadata.xml XPath method reference: path="/api/package[@name='com.taltetix.weekview']/class[@name='WeekView']/method[@name='setEventMarginVertical' and count(parameter)=1 and parameter[1][@type='int']]"
 			[Register ("setEventMarginVertical", "(I)V", "GetSetEventMarginVertical_IHandler")]
-			set {}
+			set {
+				if (id_setEventMarginVertical_I == IntPtr.Zero)
+					id_setEventMarginVertical_I = JNIEnv.GetMethodID (class_ref, "setEventMarginVertical", "(I)V");
+				try {
+					if (GetType () == ThresholdType)
+						JNIEnv.CallVoidMethod  (Handle, id_setEventMarginVertical_I, new JValue (value));
+					else
+						JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setEventMarginVertical", "(I)V"), new JValue (value));
+				} finally {
+				}
+			}
 		}
 
 		static Delegate cb_getEventPadding;
@@ -733,7 +823,17 @@ namespace Com.Taltetix.Weekview {
 			}
 			// Metadata.xml XPath method reference: path="/api/package[@name='com.taltetix.weekview']/class[@name='WeekView']/method[@name='setEventPadding' and count(parameter)=1 and parameter[1][@type='int']]"
 			[Register ("setEventPadding", "(I)V", "GetSetEventPadding_IHandler")]
-			set {}
+			set {
+				if (id_setEventPadding_I == IntPtr.Zero)
+					id_setEventPadding_I = JNIEnv.GetMethodID (class_ref, "setEventPadding", "(I)V");
+				try {
+					if (GetType () == ThresholdType)
+						JNIEnv.CallVoidMethod  (Handle, id_setEventPadding_I, new JValue (value));
+					else
+						JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setEventPadding", "(I)V"), new JValue (value));
+				} finally {
+				}
+			}
 		}
 
 		static Delegate cb_getEventTextColor;
@@ -785,7 +885,17 @@ namespace Com.Taltetix.Weekview {
 			}
 			// Metadata.xml XPath method reference: path="/api/package[@name='com.taltetix.weekview']/class[@name='WeekView']/method[@name='setEventTextColor' and count(parameter)=1 and parameter[1][@type='int']]"
 			[Register ("setEventTextColor", "(I)V", "GetSetEventTextColor_IHandler")]
-			set {}
+			set {
+				if (id_setEventTextColor_I == IntPtr.Zero)
+					id_setEventTextColor_I = JNIEnv.GetMethodID (class_ref, "setEventTextColor", "(I)V");
+				try {
+					if (GetType () == ThresholdType)
+						JNIEnv.CallVoidMethod  (Handle, id_setEventTextColor_I, new JValue (value));
+					else
+						JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setEventTextColor", "(I)V"), new JValue (value));
+				} finally {
+				}
+			}
 		}
 
 		static Delegate cb_getEventTextSize;
@@ -837,7 +947,17 @@ namespace Com.Taltetix.Weekview {
 			}
 			// Metadata.xml XPath method reference: path="/api/package[@name='com.taltetix.weekview']/class[@name='WeekView']/method[@name='setEventTextSize' and count(parameter)=1 and parameter[1][@type='int']]"
 			[Register ("setEventTextSize", "(I)V", "GetSetEventTextSize_IHandler")]
-			set {}
+			set {
+				if (id_setEventTextSize_I == IntPtr.Zero)
+					id_setEventTextSize_I = JNIEnv.GetMethodID (class_ref, "setEventTextSize", "(I)V");
+				try {
+					if (GetType () == ThresholdType)
+						JNIEnv.CallVoidMethod  (Handle, id_setEventTextSize_I, new JValue (value));
+					else
+						JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setEventTextSize", "(I)V"), new JValue (value));
+				} finally {
+				}
+			}
 		}
 
 		static Delegate cb_getFirstDayOfWeek;
@@ -889,7 +1009,17 @@ namespace Com.Taltetix.Weekview {
 			}
 			// Metadata.xml XPath method reference: path="/api/package[@name='com.taltetix.weekview']/class[@name='WeekView']/method[@name='setFirstDayOfWeek' and count(parameter)=1 and parameter[1][@type='int']]"
 			[Register ("setFirstDayOfWeek", "(I)V", "GetSetFirstDayOfWeek_IHandler")]
-			set {}
+			set {
+				if (id_setFirstDayOfWeek_I == IntPtr.Zero)
+					id_setFirstDayOfWeek_I = JNIEnv.GetMethodID (class_ref, "setFirstDayOfWeek", "(I)V");
+				try {
+					if (GetType () == ThresholdType)
+						JNIEnv.CallVoidMethod  (Handle, id_setFirstDayOfWeek_I, new JValue (value));
+					else
+						JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setFirstDayOfWeek", "(I)V"), new JValue (value));
+				} finally {
+				}
+			}
 		}
 
 		static Delegate cb_getFirstVisibleDay;
@@ -1015,7 +1145,17 @@ namespace Com.Taltetix.Weekview {
 			}
 			// Metadata.xml XPath method reference: path="/api/package[@name='com.taltetix.weekview']/class[@name='WeekView']/method[@name='setHeaderColumnBackgroundColor' and count(parameter)=1 and parameter[1][@type='int']]"
 			[Register ("setHeaderColumnBackgroundColor", "(I)V", "GetSetHeaderColumnBackgroundColor_IHandler")]
-			set {}
+			set {
+				if (id_setHeaderColumnBackgroundColor_I == IntPtr.Zero)
+					id_setHeaderColumnBackgroundColor_I = JNIEnv.GetMethodID (class_ref, "setHeaderColumnBackgroundColor", "(I)V");
+				try {
+					if (GetType () == ThresholdType)
+						JNIEnv.CallVoidMethod  (Handle, id_setHeaderColumnBackgroundColor_I, new JValue (value));
+					else
+						JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setHeaderColumnBackgroundColor", "(I)V"), new JValue (value));
+				} finally {
+				}
+			}
 		}
 
 		static Delegate cb_getHeaderColumnPadding;
@@ -1067,7 +1207,17 @@ namespace Com.Taltetix.Weekview {
 			}
 			// Metadata.xml XPath method reference: path="/api/package[@name='com.taltetix.weekview']/class[@name='WeekView']/method[@name='setHeaderColumnPadding' and count(parameter)=1 and parameter[1][@type='int']]"
 			[Register ("setHeaderColumnPadding", "(I)V", "GetSetHeaderColumnPadding_IHandler")]
-			set {}
+			set {
+				if (id_setHeaderColumnPadding_I == IntPtr.Zero)
+					id_setHeaderColumnPadding_I = JNIEnv.GetMethodID (class_ref, "setHeaderColumnPadding", "(I)V");
+				try {
+					if (GetType () == ThresholdType)
+						JNIEnv.CallVoidMethod  (Handle, id_setHeaderColumnPadding_I, new JValue (value));
+					else
+						JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setHeaderColumnPadding", "(I)V"), new JValue (value));
+				} finally {
+				}
+			}
 		}
 
 		static Delegate cb_getHeaderColumnTextColor;
@@ -1119,7 +1269,17 @@ namespace Com.Taltetix.Weekview {
 			}
 			// Metadata.xml XPath method reference: path="/api/package[@name='com.taltetix.weekview']/class[@name='WeekView']/method[@name='setHeaderColumnTextColor' and count(parameter)=1 and parameter[1][@type='int']]"
 			[Register ("setHeaderColumnTextColor", "(I)V", "GetSetHeaderColumnTextColor_IHandler")]
-			set {}
+			set {
+				if (id_setHeaderColumnTextColor_I == IntPtr.Zero)
+					id_setHeaderColumnTextColor_I = JNIEnv.GetMethodID (class_ref, "setHeaderColumnTextColor", "(I)V");
+				try {
+					if (GetType () == ThresholdType)
+						JNIEnv.CallVoidMethod  (Handle, id_setHeaderColumnTextColor_I, new JValue (value));
+					else
+						JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setHeaderColumnTextColor", "(I)V"), new JValue (value));
+				} finally {
+				}
+			}
 		}
 
 		static Delegate cb_getHeaderRowBackgroundColor;
@@ -1171,7 +1331,17 @@ namespace Com.Taltetix.Weekview {
 			}
 			// Metadata.xml XPath method reference: path="/api/package[@name='com.taltetix.weekview']/class[@name='WeekView']/method[@name='setHeaderRowBackgroundColor' and count(parameter)=1 and parameter[1][@type='int']]"
 			[Register ("setHeaderRowBackgroundColor", "(I)V", "GetSetHeaderRowBackgroundColor_IHandler")]
-			set {}
+			set {
+				if (id_setHeaderRowBackgroundColor_I == IntPtr.Zero)
+					id_setHeaderRowBackgroundColor_I = JNIEnv.GetMethodID (class_ref, "setHeaderRowBackgroundColor", "(I)V");
+				try {
+					if (GetType () == ThresholdType)
+						JNIEnv.CallVoidMethod  (Handle, id_setHeaderRowBackgroundColor_I, new JValue (value));
+					else
+						JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setHeaderRowBackgroundColor", "(I)V"), new JValue (value));
+				} finally {
+				}
+			}
 		}
 
 		static Delegate cb_getHeaderRowPadding;
@@ -1223,7 +1393,17 @@ namespace Com.Taltetix.Weekview {
 			}
 			// Metadata.xml XPath method reference: path="/api/package[@name='com.taltetix.weekview']/class[@name='WeekView']/method[@name='setHeaderRowPadding' and count(parameter)=1 and parameter[1][@type='int']]"
 			[Register ("setHeaderRowPadding", "(I)V", "GetSetHeaderRowPadding_IHandler")]
-			set {}
+			set {
+				if (id_setHeaderRowPadding_I == IntPtr.Zero)
+					id_setHeaderRowPadding_I = JNIEnv.GetMethodID (class_ref, "setHeaderRowPadding", "(I)V");
+				try {
+					if (GetType () == ThresholdType)
+						JNIEnv.CallVoidMethod  (Handle, id_setHeaderRowPadding_I, new JValue (value));
+					else
+						JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setHeaderRowPadding", "(I)V"), new JValue (value));
+				} finally {
+				}
+			}
 		}
 
 		static Delegate cb_getHourHeight;
@@ -1275,7 +1455,17 @@ namespace Com.Taltetix.Weekview {
 			}
 			// Metadata.xml XPath method reference: path="/api/package[@name='com.taltetix.weekview']/class[@name='WeekView']/method[@name='setHourHeight' and count(parameter)=1 and parameter[1][@type='int']]"
 			[Register ("setHourHeight", "(I)V", "GetSetHourHeight_IHandler")]
-			set {}
+			set {
+				if (id_setHourHeight_I == IntPtr.Zero)
+					id_setHourHeight_I = JNIEnv.GetMethodID (class_ref, "setHourHeight", "(I)V");
+				try {
+					if (GetType () == ThresholdType)
+						JNIEnv.CallVoidMethod  (Handle, id_setHourHeight_I, new JValue (value));
+					else
+						JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setHourHeight", "(I)V"), new JValue (value));
+				} finally {
+				}
+			}
 		}
 
 		static Delegate cb_getHourSeparatorColor;
@@ -1327,7 +1517,17 @@ namespace Com.Taltetix.Weekview {
 			}
 			// Metadata.xml XPath method reference: path="/api/package[@name='com.taltetix.weekview']/class[@name='WeekView']/method[@name='setHourSeparatorColor' and count(parameter)=1 and parameter[1][@type='int']]"
 			[Register ("setHourSeparatorColor", "(I)V", "GetSetHourSeparatorColor_IHandler")]
-			set {}
+			set {
+				if (id_setHourSeparatorColor_I == IntPtr.Zero)
+					id_setHourSeparatorColor_I = JNIEnv.GetMethodID (class_ref, "setHourSeparatorColor", "(I)V");
+				try {
+					if (GetType () == ThresholdType)
+						JNIEnv.CallVoidMethod  (Handle, id_setHourSeparatorColor_I, new JValue (value));
+					else
+						JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setHourSeparatorColor", "(I)V"), new JValue (value));
+				} finally {
+				}
+			}
 		}
 
 		static Delegate cb_getHourSeparatorHeight;
@@ -1379,7 +1579,17 @@ namespace Com.Taltetix.Weekview {
 			}
 			// Metadata.xml XPath method reference: path="/api/package[@name='com.taltetix.weekview']/class[@name='WeekView']/method[@name='setHourSeparatorHeight' and count(parameter)=1 and parameter[1][@type='int']]"
 			[Register ("setHourSeparatorHeight", "(I)V", "GetSetHourSeparatorHeight_IHandler")]
-			set {}
+			set {
+				if (id_setHourSeparatorHeight_I == IntPtr.Zero)
+					id_setHourSeparatorHeight_I = JNIEnv.GetMethodID (class_ref, "setHourSeparatorHeight", "(I)V");
+				try {
+					if (GetType () == ThresholdType)
+						JNIEnv.CallVoidMethod  (Handle, id_setHourSeparatorHeight_I, new JValue (value));
+					else
+						JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setHourSeparatorHeight", "(I)V"), new JValue (value));
+				} finally {
+				}
+			}
 		}
 
 		static Delegate cb_getLastVisibleDay;
@@ -1470,7 +1680,17 @@ namespace Com.Taltetix.Weekview {
 			}
 			// Metadata.xml XPath method reference: path="/api/package[@name='com.taltetix.weekview']/class[@name='WeekView']/method[@name='setMonthChangeListener' and count(parameter)=1 and parameter[1][@type='com.taltetix.weekview.WeekView.MonthChangeListener']]"
 			[Register ("setMonthChangeListener", "(Lcom/taltetix/weekview/WeekView$MonthChangeListener;)V", "GetSetMonthChangeListener_Lcom_taltetix_weekview_WeekView_MonthChangeListener_Handler")]
-			set {}
+			set {
+				if (id_setMonthChangeListener_Lcom_taltetix_weekview_WeekView_MonthChangeListener_ == IntPtr.Zero)
+					id_setMonthChangeListener_Lcom_taltetix_weekview_WeekView_MonthChangeListener_ = JNIEnv.GetMethodID (class_ref, "setMonthChangeListener", "(Lcom/taltetix/weekview/WeekView$MonthChangeListener;)V");
+				try {
+					if (GetType () == ThresholdType)
+						JNIEnv.CallVoidMethod  (Handle, id_setMonthChangeListener_Lcom_taltetix_weekview_WeekView_MonthChangeListener_, new JValue (value));
+					else
+						JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setMonthChangeListener", "(Lcom/taltetix/weekview/WeekView$MonthChangeListener;)V"), new JValue (value));
+				} finally {
+				}
+			}
 		}
 
 		static Delegate cb_getNumberOfVisibleDays;
@@ -1522,7 +1742,17 @@ namespace Com.Taltetix.Weekview {
 			}
 			// Metadata.xml XPath method reference: path="/api/package[@name='com.taltetix.weekview']/class[@name='WeekView']/method[@name='setNumberOfVisibleDays' and count(parameter)=1 and parameter[1][@type='int']]"
 			[Register ("setNumberOfVisibleDays", "(I)V", "GetSetNumberOfVisibleDays_IHandler")]
-			set {}
+			set {
+				if (id_setNumberOfVisibleDays_I == IntPtr.Zero)
+					id_setNumberOfVisibleDays_I = JNIEnv.GetMethodID (class_ref, "setNumberOfVisibleDays", "(I)V");
+				try {
+					if (GetType () == ThresholdType)
+						JNIEnv.CallVoidMethod  (Handle, id_setNumberOfVisibleDays_I, new JValue (value));
+					else
+						JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setNumberOfVisibleDays", "(I)V"), new JValue (value));
+				} finally {
+				}
+			}
 		}
 
 		static Delegate cb_getOverlappingEventGap;
@@ -1574,7 +1804,17 @@ namespace Com.Taltetix.Weekview {
 			}
 			// Metadata.xml XPath method reference: path="/api/package[@name='com.taltetix.weekview']/class[@name='WeekView']/method[@name='setOverlappingEventGap' and count(parameter)=1 and parameter[1][@type='int']]"
 			[Register ("setOverlappingEventGap", "(I)V", "GetSetOverlappingEventGap_IHandler")]
-			set {}
+			set {
+				if (id_setOverlappingEventGap_I == IntPtr.Zero)
+					id_setOverlappingEventGap_I = JNIEnv.GetMethodID (class_ref, "setOverlappingEventGap", "(I)V");
+				try {
+					if (GetType () == ThresholdType)
+						JNIEnv.CallVoidMethod  (Handle, id_setOverlappingEventGap_I, new JValue (value));
+					else
+						JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setOverlappingEventGap", "(I)V"), new JValue (value));
+				} finally {
+				}
+			}
 		}
 
 		static Delegate cb_getScrollListener;
@@ -1627,7 +1867,17 @@ namespace Com.Taltetix.Weekview {
 			}
 			// Metadata.xml XPath method reference: path="/api/package[@name='com.taltetix.weekview']/class[@name='WeekView']/method[@name='setScrollListener' and count(parameter)=1 and parameter[1][@type='com.taltetix.weekview.WeekView.ScrollListener']]"
 			[Register ("setScrollListener", "(Lcom/taltetix/weekview/WeekView$ScrollListener;)V", "GetSetScrollListener_Lcom_taltetix_weekview_WeekView_ScrollListener_Handler")]
-			set {}
+			set {
+				if (id_setScrollListener_Lcom_taltetix_weekview_WeekView_ScrollListener_ == IntPtr.Zero)
+					id_setScrollListener_Lcom_taltetix_weekview_WeekView_ScrollListener_ = JNIEnv.GetMethodID (class_ref, "setScrollListener", "(Lcom/taltetix/weekview/WeekView$ScrollListener;)V");
+				try {
+					if (GetType () == ThresholdType)
+						JNIEnv.CallVoidMethod  (Handle, id_setScrollListener_Lcom_taltetix_weekview_WeekView_ScrollListener_, new JValue (value));
+					else
+						JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setScrollListener", "(Lcom/taltetix/weekview/WeekView$ScrollListener;)V"), new JValue (value));
+				} finally {
+				}
+			}
 		}
 
 		static Delegate cb_getTextSize;
@@ -1679,7 +1929,17 @@ namespace Com.Taltetix.Weekview {
 			}
 			// Metadata.xml XPath method reference: path="/api/package[@name='com.taltetix.weekview']/class[@name='WeekView']/method[@name='setTextSize' and count(parameter)=1 and parameter[1][@type='int']]"
 			[Register ("setTextSize", "(I)V", "GetSetTextSize_IHandler")]
-			set {}
+			set {
+				if (id_setTextSize_I == IntPtr.Zero)
+					id_setTextSize_I = JNIEnv.GetMethodID (class_ref, "setTextSize", "(I)V");
+				try {
+					if (GetType () == ThresholdType)
+						JNIEnv.CallVoidMethod  (Handle, id_setTextSize_I, new JValue (value));
+					else
+						JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setTextSize", "(I)V"), new JValue (value));
+				} finally {
+				}
+			}
 		}
 
 		static Delegate cb_getTodayBackgroundColor;
@@ -1731,7 +1991,17 @@ namespace Com.Taltetix.Weekview {
 			}
 			// Metadata.xml XPath method reference: path="/api/package[@name='com.taltetix.weekview']/class[@name='WeekView']/method[@name='setTodayBackgroundColor' and count(parameter)=1 and parameter[1][@type='int']]"
 			[Register ("setTodayBackgroundColor", "(I)V", "GetSetTodayBackgroundColor_IHandler")]
-			set {}
+			set {
+				if (id_setTodayBackgroundColor_I == IntPtr.Zero)
+					id_setTodayBackgroundColor_I = JNIEnv.GetMethodID (class_ref, "setTodayBackgroundColor", "(I)V");
+				try {
+					if (GetType () == ThresholdType)
+						JNIEnv.CallVoidMethod  (Handle, id_setTodayBackgroundColor_I, new JValue (value));
+					else
+						JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setTodayBackgroundColor", "(I)V"), new JValue (value));
+				} finally {
+				}
+			}
 		}
 
 		static Delegate cb_getTodayHeaderTextColor;
@@ -1783,7 +2053,17 @@ namespace Com.Taltetix.Weekview {
 			}
 			// Metadata.xml XPath method reference: path="/api/package[@name='com.taltetix.weekview']/class[@name='WeekView']/method[@name='setTodayHeaderTextColor' and count(parameter)=1 and parameter[1][@type='int']]"
 			[Register ("setTodayHeaderTextColor", "(I)V", "GetSetTodayHeaderTextColor_IHandler")]
-			set {}
+			set {
+				if (id_setTodayHeaderTextColor_I == IntPtr.Zero)
+					id_setTodayHeaderTextColor_I = JNIEnv.GetMethodID (class_ref, "setTodayHeaderTextColor", "(I)V");
+				try {
+					if (GetType () == ThresholdType)
+						JNIEnv.CallVoidMethod  (Handle, id_setTodayHeaderTextColor_I, new JValue (value));
+					else
+						JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setTodayHeaderTextColor", "(I)V"), new JValue (value));
+				} finally {
+				}
+			}
 		}
 
 		static Delegate cb_getXScrollingSpeed;
@@ -1838,7 +2118,17 @@ namespace Com.Taltetix.Weekview {
 			}
 			// Metadata.xml XPath method reference: path="/api/package[@name='com.taltetix.weekview']/class[@name='WeekView']/method[@name='setXScrollingSpeed' and count(parameter)=1 and parameter[1][@type='float']]"
 			[Register ("setXScrollingSpeed", "(F)V", "GetSetXScrollingSpeed_FHandler")]
-			set {}
+			set {
+				if (id_setXScrollingSpeed_F == IntPtr.Zero)
+					id_setXScrollingSpeed_F = JNIEnv.GetMethodID (class_ref, "setXScrollingSpeed", "(F)V");
+				try {
+					if (GetType () == ThresholdType)
+						JNIEnv.CallVoidMethod  (Handle, id_setXScrollingSpeed_F, new JValue (value));
+					else
+						JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setXScrollingSpeed", "(F)V"), new JValue (value));
+				} finally {
+				}
+			}
 		}
 
 		static Delegate cb_goToDate_Ljava_util_Calendar_;
