@@ -4,8 +4,8 @@ using Com.Taltetix.Weekview;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using Telerik.XamarinForms;
-using Telerik.XamarinForms.InputRenderer.Android;
-using Android.Support.V4.View;
+
+[assembly: ExportRenderer(typeof(SYSATIX.APP.ME.CustomCalendarDayTimelineView), typeof(SYSATIX.APP.ME.Droid.CustomCalendarDayTimelineViewRenderer))]
 
 namespace SYSATIX.APP.ME.Droid
 {

@@ -6,10 +6,10 @@ using Android.Widget;
 using Android.Content;
 using Android.Runtime;
 using Android.Views;
-using Android.Support.V4.View;
 
 using SYSATIX.APP.ME.Droid;
-using Android.Views.Animations;
+
+[assembly: ExportRenderer(typeof(SYSATIX.APP.ME.CustomCalendarMonthView), typeof(SYSATIX.APP.ME.Droid.CustomCalendarMonthViewRenderer))]
 
 namespace SYSATIX.APP.ME.Droid
 {

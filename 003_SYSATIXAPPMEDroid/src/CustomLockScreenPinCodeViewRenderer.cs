@@ -13,6 +13,7 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using Passcode.Google;
 
+[assembly: ExportRenderer(typeof(PinCodePage), typeof(SYSATIX.APP.ME.Droid.CustomLockScreenPinCodeViewRenderer))]
 
 namespace SYSATIX.APP.ME.Droid {
 	/// <summary>

@@ -5,6 +5,8 @@ using SYSATIX.APP.ME.Droid;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(TabbedPage), typeof(CustomTabbedPageViewRenderer))]
+
 namespace SYSATIX.APP.ME.Droid
 {
     /// <summary>

@@ -7,10 +7,12 @@ using System.Security.Cryptography.X509Certificates;
 using System.Threading.Tasks;
 using System.Xml;
 using SYSATIX.APP.ME.Helpers;
+using SYSATIX.APP.ME.Model;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Xamarin.Forms;
 
+[assembly: Xamarin.Forms.Dependency(typeof(SYSATIX.APP.ME.Shared.MEClient))]
 namespace SYSATIX.APP.ME.Shared
 {
     //A facade for a basic HTTP client. Added for Testabilty, no real logic here should ever exist
@@ -174,7 +176,7 @@ namespace SYSATIX.APP.ME.Shared
 
             try
             {
-                HttpWebRequest httpWebRequest = new HttpWebRequest(new Uri(WfmWebSvcUrl + "/MSchedule/GeneralSegmentAddRequest"));
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(WfmWebSvcUrl + "/MSchedule/GeneralSegmentAddRequest"));
                 httpWebRequest.Method = "POST";
                 httpWebRequest.ClientCertificates.Add(currentWfmWebSvcCert);
                 httpWebRequest.ContentType = "application/json";
@@ -309,7 +311,7 @@ namespace SYSATIX.APP.ME.Shared
 
             try
             {
-                HttpWebRequest httpWebRequest = new HttpWebRequest(new Uri(WfmWebSvcUrl + "/MSchedule/segmentsummary"));
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(WfmWebSvcUrl + "/MSchedule/segmentsummary"));
                 httpWebRequest.Method = "POST";
                 httpWebRequest.ClientCertificates.Add(currentWfmWebSvcCert);
                 httpWebRequest.ContentType = "application/json";
@@ -384,7 +386,7 @@ namespace SYSATIX.APP.ME.Shared
 
             try
             {
-                HttpWebRequest httpWebRequest = new HttpWebRequest(new Uri(WfmWebSvcUrl + "/MSchedule/segmentsummaryfiltered"));
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(WfmWebSvcUrl + "/MSchedule/segmentsummaryfiltered"));
                 httpWebRequest.Method = "POST";
                 httpWebRequest.ClientCertificates.Add(currentWfmWebSvcCert);
                 httpWebRequest.ContentType = "application/json";
@@ -451,7 +453,7 @@ namespace SYSATIX.APP.ME.Shared
 
             try
             {
-                HttpWebRequest httpWebRequest = new HttpWebRequest(new Uri(WfmWebSvcUrl + "/MTrade/createfulldaytraderequest"));
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(WfmWebSvcUrl + "/MTrade/createfulldaytraderequest"));
                 httpWebRequest.Method = "POST";
                 httpWebRequest.ClientCertificates.Add(currentWfmWebSvcCert);
                 httpWebRequest.ContentType = "application/json";
@@ -521,7 +523,7 @@ namespace SYSATIX.APP.ME.Shared
 
             try
             {
-                HttpWebRequest httpWebRequest = new HttpWebRequest(new Uri(ConnectedRegWebSvcUrl + "/MUser/AuthenticateWithDeviceDetails"));
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(ConnectedRegWebSvcUrl + "/MUser/AuthenticateWithDeviceDetails"));
                 httpWebRequest.Method = "POST";
                 httpWebRequest.ClientCertificates.Add(currentRegWebSvcCert);
                 httpWebRequest.ContentType = "application/json";
@@ -599,7 +601,7 @@ namespace SYSATIX.APP.ME.Shared
             Boolean didSubmit = false;
             try
             {
-                HttpWebRequest httpWebRequest = new HttpWebRequest(new Uri(ConnectedRegWebSvcUrl + "/MUser/RegisterUserDevice"));
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(ConnectedRegWebSvcUrl + "/MUser/RegisterUserDevice"));
                 httpWebRequest.Method = "POST";
                 httpWebRequest.ClientCertificates.Add(currentRegWebSvcCert);
                 httpWebRequest.ContentType = "application/json";
@@ -650,7 +652,7 @@ namespace SYSATIX.APP.ME.Shared
             Boolean didSubmit = false;
             try
             {
-                HttpWebRequest httpWebRequest = new HttpWebRequest(new Uri(ConnectedRegWebSvcUrl + "/MUser/RegisterWFOUserDevice"));
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(ConnectedRegWebSvcUrl + "/MUser/RegisterWFOUserDevice"));
                 httpWebRequest.Method = "POST";
                 httpWebRequest.ClientCertificates.Add(currentRegWebSvcCert);
                 httpWebRequest.ContentType = "application/json";
@@ -706,7 +708,7 @@ namespace SYSATIX.APP.ME.Shared
             bool pingSuccess = false;
             try
             {
-                HttpWebRequest httpWebRequest = new HttpWebRequest(new Uri(url + "/MUser/ping"));
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(url + "/MUser/ping"));
                 httpWebRequest.Method = "POST";
                 // The certificate attached is the one held when the ping runs. Changing
                 // CurrentRegWebSvcCertPath first is how a different certificate would take effect.
@@ -756,7 +758,7 @@ namespace SYSATIX.APP.ME.Shared
             bool pingSuccess = false;
             try
             {
-                HttpWebRequest httpWebRequest = new HttpWebRequest(new Uri(url + "/MEmployee/ping"));
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(url + "/MEmployee/ping"));
                 httpWebRequest.Method = "POST";
                 httpWebRequest.ClientCertificates.Add(currentWfmWebSvcCert);
                 httpWebRequest.ContentType = "application/json";
@@ -802,7 +804,7 @@ namespace SYSATIX.APP.ME.Shared
 
             try
             {
-                HttpWebRequest httpWebRequest = new HttpWebRequest(new Uri(ConnectedRegWebSvcUrl + "/MUser/Logout"));
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(ConnectedRegWebSvcUrl + "/MUser/Logout"));
                 httpWebRequest.Method = "POST";
                 httpWebRequest.ClientCertificates.Add(currentRegWebSvcCert);
                 httpWebRequest.ContentType = "application/json";
@@ -855,7 +857,7 @@ namespace SYSATIX.APP.ME.Shared
 
             try
             {
-                HttpWebRequest httpWebRequest = new HttpWebRequest(new Uri(ConnectedRegWebSvcUrl + "/MUser/LogoutWFOUser"));
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(ConnectedRegWebSvcUrl + "/MUser/LogoutWFOUser"));
                 httpWebRequest.Method = "POST";
                 httpWebRequest.ClientCertificates.Add(currentRegWebSvcCert);
                 httpWebRequest.ContentType = "application/json";
@@ -920,7 +922,7 @@ namespace SYSATIX.APP.ME.Shared
 
             try
             {
-                HttpWebRequest httpWebRequest = new HttpWebRequest(new Uri(WfmWebSvcUrl + "/MEmployee/APStatistic"));
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(WfmWebSvcUrl + "/MEmployee/APStatistic"));
                 httpWebRequest.Method = "POST";
                 httpWebRequest.ClientCertificates.Add(currentWfmWebSvcCert);
                 httpWebRequest.ContentType = "application/json";
@@ -1036,7 +1038,7 @@ namespace SYSATIX.APP.ME.Shared
 
             try
             {
-                HttpWebRequest httpWebRequest = new HttpWebRequest(new Uri(WfmWebSvcUrl + "/MNotification/notificationlist"));
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(WfmWebSvcUrl + "/MNotification/notificationlist"));
                 httpWebRequest.Method = "POST";
                 httpWebRequest.ClientCertificates.Add(currentWfmWebSvcCert);
                 httpWebRequest.ContentType = "application/json";
@@ -1100,7 +1102,7 @@ namespace SYSATIX.APP.ME.Shared
 
             try
             {
-                HttpWebRequest httpWebRequest = new HttpWebRequest(new Uri(WfmWebSvcUrl + "/MSegment/CheckerRequestLookup"));
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(WfmWebSvcUrl + "/MSegment/CheckerRequestLookup"));
                 httpWebRequest.Method = "POST";
                 httpWebRequest.ClientCertificates.Add(currentWfmWebSvcCert);
                 httpWebRequest.ContentType = "application/json";
@@ -1172,7 +1174,7 @@ namespace SYSATIX.APP.ME.Shared
 
             try
             {
-                HttpWebRequest httpWebRequest = new HttpWebRequest(new Uri(WfmWebSvcUrl + "/MPersonalaccount/AllAccountBalanceLookup"));
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(WfmWebSvcUrl + "/MPersonalaccount/AllAccountBalanceLookup"));
                 httpWebRequest.Method = "POST";
                 httpWebRequest.ClientCertificates.Add(currentWfmWebSvcCert);
                 httpWebRequest.ContentType = "application/json";
@@ -1249,7 +1251,7 @@ namespace SYSATIX.APP.ME.Shared
 
             try
             {
-                HttpWebRequest httpWebRequest = new HttpWebRequest(new Uri(WfmWebSvcUrl + "/MSegment/SegmentLeaveCategoryLookup"));
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(WfmWebSvcUrl + "/MSegment/SegmentLeaveCategoryLookup"));
                 httpWebRequest.Method = "POST";
                 httpWebRequest.ClientCertificates.Add(currentWfmWebSvcCert);
                 httpWebRequest.ContentType = "application/json";
@@ -1310,7 +1312,7 @@ namespace SYSATIX.APP.ME.Shared
             List<PersonalAccountType> personalAccountList = new List<PersonalAccountType>();
             try
             {
-                HttpWebRequest httpWebRequest = new HttpWebRequest(new Uri(WfmWebSvcUrl + "/MPersonalAccount/AccountLookup"));
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(WfmWebSvcUrl + "/MPersonalAccount/AccountLookup"));
                 httpWebRequest.Method = "POST";
                 httpWebRequest.ClientCertificates.Add(currentWfmWebSvcCert);
                 httpWebRequest.ContentType = "application/json";
@@ -1387,7 +1389,7 @@ namespace SYSATIX.APP.ME.Shared
 
             try
             {
-                HttpWebRequest httpWebRequest = new HttpWebRequest(new Uri(WfmWebSvcUrl + "/MSegment/segmentcodelookup"));
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(WfmWebSvcUrl + "/MSegment/segmentcodelookup"));
                 httpWebRequest.Method = "POST";
                 httpWebRequest.ClientCertificates.Add(currentWfmWebSvcCert);
                 httpWebRequest.ContentType = "application/json";
@@ -1460,7 +1462,7 @@ namespace SYSATIX.APP.ME.Shared
 
             try
             {
-                HttpWebRequest httpWebRequest = new HttpWebRequest(new Uri(WfmWebSvcUrl + "/MSchedule/segmentlistfilter"));
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(WfmWebSvcUrl + "/MSchedule/segmentlistfilter"));
                 httpWebRequest.Method = "POST";
                 httpWebRequest.ClientCertificates.Add(currentWfmWebSvcCert);
                 httpWebRequest.ContentType = "application/json";
@@ -1529,7 +1531,7 @@ namespace SYSATIX.APP.ME.Shared
 
             try
             {
-                HttpWebRequest httpWebRequest = new HttpWebRequest(new Uri(WfmWebSvcUrl + "/MSchedule/SegmentFilter"));
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(WfmWebSvcUrl + "/MSchedule/SegmentFilter"));
                 httpWebRequest.Method = "POST";
                 httpWebRequest.ClientCertificates.Add(currentWfmWebSvcCert);
                 httpWebRequest.ContentType = "application/json";
@@ -1589,7 +1591,7 @@ namespace SYSATIX.APP.ME.Shared
 
             try
             {
-                HttpWebRequest httpWebRequest = new HttpWebRequest(new Uri(WfmWebSvcUrl + "/MSchedule/timeresolution"));
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(WfmWebSvcUrl + "/MSchedule/timeresolution"));
                 httpWebRequest.Method = "POST";
                 httpWebRequest.ClientCertificates.Add(currentWfmWebSvcCert);
                 httpWebRequest.ContentType = "application/json";
@@ -1652,7 +1654,7 @@ namespace SYSATIX.APP.ME.Shared
 
             try
             {
-                HttpWebRequest httpWebRequest = new HttpWebRequest(new Uri(ConnectedRegWebSvcUrl + "/MUser/ChangePassword"));
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(ConnectedRegWebSvcUrl + "/MUser/ChangePassword"));
                 httpWebRequest.Method = "POST";
                 httpWebRequest.ClientCertificates.Add(currentRegWebSvcCert);
                 httpWebRequest.ContentType = "application/json";
@@ -1718,7 +1720,7 @@ namespace SYSATIX.APP.ME.Shared
 
             try
             {
-                HttpWebRequest httpWebRequest = new HttpWebRequest(new Uri(ConnectedRegWebSvcUrl + "/MUser/AuthenticateRegByDomain"));
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(ConnectedRegWebSvcUrl + "/MUser/AuthenticateRegByDomain"));
                 httpWebRequest.Method = "POST";
                 httpWebRequest.ClientCertificates.Add(currentRegWebSvcCert);
                 httpWebRequest.ContentType = "application/json";
@@ -1809,7 +1811,7 @@ namespace SYSATIX.APP.ME.Shared
 
             try
             {
-                HttpWebRequest httpWebRequest = new HttpWebRequest(new Uri(WfmWebSvcUrl + "/MPersonalaccount/GetWFOPersonalAccountBalances"));
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(WfmWebSvcUrl + "/MPersonalaccount/GetWFOPersonalAccountBalances"));
                 httpWebRequest.Method = "POST";
                 httpWebRequest.ClientCertificates.Add(currentWfmWebSvcCert);
                 httpWebRequest.ContentType = "application/json";
@@ -1888,7 +1890,7 @@ namespace SYSATIX.APP.ME.Shared
             List<PersonalAccountType> personalAccountList = new List<PersonalAccountType>();
             try
             {
-                HttpWebRequest httpWebRequest = new HttpWebRequest(new Uri(WfmWebSvcUrl + "/MPersonalAccount/GetWFOPersonalAccounts"));
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(WfmWebSvcUrl + "/MPersonalAccount/GetWFOPersonalAccounts"));
                 httpWebRequest.Method = "POST";
                 httpWebRequest.ClientCertificates.Add(currentWfmWebSvcCert);
                 httpWebRequest.ContentType = "application/json";
@@ -1969,7 +1971,7 @@ namespace SYSATIX.APP.ME.Shared
 
             try
             {
-                HttpWebRequest httpWebRequest = new HttpWebRequest(new Uri(WfmWebSvcUrl + "/MEmployee/PostWFOAPStatistics"));
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(WfmWebSvcUrl + "/MEmployee/PostWFOAPStatistics"));
                 httpWebRequest.Method = "POST";
                 httpWebRequest.ClientCertificates.Add(currentWfmWebSvcCert);
                 httpWebRequest.ContentType = "application/json";
@@ -2064,7 +2066,7 @@ namespace SYSATIX.APP.ME.Shared
 
             try
             {
-                HttpWebRequest httpWebRequest = new HttpWebRequest(new Uri(WfmWebSvcUrl + "/MPersonalAccount/GetWFOGroupAllowanceAccounts"));
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(WfmWebSvcUrl + "/MPersonalAccount/GetWFOGroupAllowanceAccounts"));
                 httpWebRequest.Method = "POST";
                 httpWebRequest.ClientCertificates.Add(currentWfmWebSvcCert);
                 httpWebRequest.ContentType = "application/json";
@@ -2144,7 +2146,7 @@ namespace SYSATIX.APP.ME.Shared
 
             try
             {
-                HttpWebRequest httpWebRequest = new HttpWebRequest(new Uri(WfmWebSvcUrl + "/MPersonalAccount/PostWFOGroupAllowanceSnapshots"));
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(WfmWebSvcUrl + "/MPersonalAccount/PostWFOGroupAllowanceSnapshots"));
                 httpWebRequest.Method = "POST";
                 httpWebRequest.ClientCertificates.Add(currentWfmWebSvcCert);
                 httpWebRequest.ContentType = "application/json";
@@ -2213,7 +2215,7 @@ namespace SYSATIX.APP.ME.Shared
 
             try
             {
-                HttpWebRequest httpWebRequest = new HttpWebRequest(new Uri(WfmWebSvcUrl + "/MSchedule/GetWFOSegmentSummary"));
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(WfmWebSvcUrl + "/MSchedule/GetWFOSegmentSummary"));
                 httpWebRequest.Method = "POST";
                 httpWebRequest.ClientCertificates.Add(currentWfmWebSvcCert);
                 httpWebRequest.ContentType = "application/json";
@@ -2283,7 +2285,7 @@ namespace SYSATIX.APP.ME.Shared
 
             try
             {
-                HttpWebRequest httpWebRequest = new HttpWebRequest(new Uri(WfmWebSvcUrl + "/MSegment/GetWFORequestViewerInfo"));
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(WfmWebSvcUrl + "/MSegment/GetWFORequestViewerInfo"));
                 httpWebRequest.Method = "POST";
                 httpWebRequest.ClientCertificates.Add(currentWfmWebSvcCert);
                 httpWebRequest.ContentType = "application/json";
@@ -2349,7 +2351,7 @@ namespace SYSATIX.APP.ME.Shared
 
             try
             {
-                HttpWebRequest httpWebRequest = new HttpWebRequest(new Uri(WfmWebSvcUrl + "/MSegment/PostWFOSegmentCodeLookup"));
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(WfmWebSvcUrl + "/MSegment/PostWFOSegmentCodeLookup"));
                 httpWebRequest.Method = "POST";
                 httpWebRequest.ClientCertificates.Add(currentWfmWebSvcCert);
                 httpWebRequest.ContentType = "application/json";
@@ -2422,7 +2424,7 @@ namespace SYSATIX.APP.ME.Shared
 
             try
             {
-                HttpWebRequest httpWebRequest = new HttpWebRequest(new Uri(WfmWebSvcUrl + "/MSchedule/GetWFOScheduleGeneralSegmentUpdate"));
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(WfmWebSvcUrl + "/MSchedule/GetWFOScheduleGeneralSegmentUpdate"));
                 httpWebRequest.Method = "POST";
                 httpWebRequest.ClientCertificates.Add(currentWfmWebSvcCert);
                 httpWebRequest.ContentType = "application/json";
@@ -2503,7 +2505,7 @@ namespace SYSATIX.APP.ME.Shared
 
             try
             {
-                HttpWebRequest httpWebRequest = new HttpWebRequest(new Uri(WfmWebSvcUrl + "/MSchedule/GetWFOScheduleSegment"));
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(WfmWebSvcUrl + "/MSchedule/GetWFOScheduleSegment"));
                 httpWebRequest.Method = "POST";
                 httpWebRequest.ClientCertificates.Add(currentWfmWebSvcCert);
                 httpWebRequest.ContentType = "application/json";
@@ -2568,7 +2570,7 @@ namespace SYSATIX.APP.ME.Shared
             KeyValuePair<bool, WFOScheduleViewerData> _data = new KeyValuePair<bool, WFOScheduleViewerData>();
             try
             {
-                HttpWebRequest httpWebRequest = new HttpWebRequest(new Uri(WfmWebSvcUrl + "/MSchedule/PostWFOScheduleViewerData"));
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(WfmWebSvcUrl + "/MSchedule/PostWFOScheduleViewerData"));
                 httpWebRequest.Method = "POST";
                 httpWebRequest.ClientCertificates.Add(currentWfmWebSvcCert);
                 httpWebRequest.ContentType = "application/json";
@@ -2631,7 +2633,7 @@ namespace SYSATIX.APP.ME.Shared
 
             try
             {
-                HttpWebRequest httpWebRequest = new HttpWebRequest(new Uri(WfmWebSvcUrl + "/MSchedule/GetWFOTimeResolution"));
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(WfmWebSvcUrl + "/MSchedule/GetWFOTimeResolution"));
                 httpWebRequest.Method = "POST";
                 httpWebRequest.ClientCertificates.Add(currentWfmWebSvcCert);
                 httpWebRequest.ContentType = "application/json";
@@ -2696,7 +2698,7 @@ namespace SYSATIX.APP.ME.Shared
 
             try
             {
-                HttpWebRequest httpWebRequest = new HttpWebRequest(new Uri(WfmWebSvcUrl + "/MSegment/PostWFOCancelRequest"));
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(WfmWebSvcUrl + "/MSegment/PostWFOCancelRequest"));
                 httpWebRequest.Method = "POST";
                 httpWebRequest.ClientCertificates.Add(currentWfmWebSvcCert);
                 httpWebRequest.ContentType = "application/json";
@@ -2763,7 +2765,7 @@ namespace SYSATIX.APP.ME.Shared
 
             try
             {
-                HttpWebRequest httpWebRequest = new HttpWebRequest(new Uri(WfmWebSvcUrl + "/MSchedule/GetWFOScheduleDetailedSegmentUpdate"));
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(WfmWebSvcUrl + "/MSchedule/GetWFOScheduleDetailedSegmentUpdate"));
                 httpWebRequest.Method = "POST";
                 httpWebRequest.ClientCertificates.Add(currentWfmWebSvcCert);
                 httpWebRequest.ContentType = "application/json";
@@ -2852,7 +2854,7 @@ namespace SYSATIX.APP.ME.Shared
 
             try
             {
-                HttpWebRequest httpWebRequest = new HttpWebRequest(new Uri(WfmWebSvcUrl + "/MSchedule/GetWFOScheduleDetailedSegmentListUpdate"));
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(WfmWebSvcUrl + "/MSchedule/GetWFOScheduleDetailedSegmentListUpdate"));
                 httpWebRequest.Method = "POST";
                 httpWebRequest.ClientCertificates.Add(currentWfmWebSvcCert);
                 httpWebRequest.ContentType = "application/json";
@@ -2927,7 +2929,7 @@ namespace SYSATIX.APP.ME.Shared
 
             try
             {
-                HttpWebRequest httpWebRequest = new HttpWebRequest(new Uri(WfmWebSvcUrl + "/MTrade/GetWFOGetTradesOpen"));
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(WfmWebSvcUrl + "/MTrade/GetWFOGetTradesOpen"));
                 httpWebRequest.Method = "POST";
                 httpWebRequest.ClientCertificates.Add(currentWfmWebSvcCert);
                 httpWebRequest.ContentType = "application/json";
@@ -2996,7 +2998,7 @@ namespace SYSATIX.APP.ME.Shared
 
             try
             {
-                HttpWebRequest httpWebRequest = new HttpWebRequest(new Uri(WfmWebSvcUrl + "/MTrade/GetWFOGetFutureTrades"));
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(WfmWebSvcUrl + "/MTrade/GetWFOGetFutureTrades"));
                 httpWebRequest.Method = "POST";
                 httpWebRequest.ClientCertificates.Add(currentWfmWebSvcCert);
                 httpWebRequest.ContentType = "application/json";
@@ -3054,7 +3056,7 @@ namespace SYSATIX.APP.ME.Shared
 
             try
             {
-                HttpWebRequest httpWebRequest = new HttpWebRequest(new Uri(WfmWebSvcUrl + "/MTrade/GetWFOGetPastTrades"));
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(WfmWebSvcUrl + "/MTrade/GetWFOGetPastTrades"));
                 httpWebRequest.Method = "POST";
                 httpWebRequest.ClientCertificates.Add(currentWfmWebSvcCert);
                 httpWebRequest.ContentType = "application/json";
@@ -3111,7 +3113,7 @@ namespace SYSATIX.APP.ME.Shared
 
             try
             {
-                HttpWebRequest httpWebRequest = new HttpWebRequest(new Uri(WfmWebSvcUrl + "/MTrade/GetWFOGetRecentlyUpdatedTrades"));
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(WfmWebSvcUrl + "/MTrade/GetWFOGetRecentlyUpdatedTrades"));
                 httpWebRequest.Method = "POST";
                 httpWebRequest.ClientCertificates.Add(currentWfmWebSvcCert);
                 httpWebRequest.ContentType = "application/json";
@@ -3168,7 +3170,7 @@ namespace SYSATIX.APP.ME.Shared
 
             try
             {
-                HttpWebRequest httpWebRequest = new HttpWebRequest(new Uri(WfmWebSvcUrl + "/MTrade/PostWFOAcceptTrade"));
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(WfmWebSvcUrl + "/MTrade/PostWFOAcceptTrade"));
                 httpWebRequest.Method = "POST";
                 httpWebRequest.ClientCertificates.Add(currentWfmWebSvcCert);
                 httpWebRequest.ContentType = "application/json";
@@ -3230,7 +3232,7 @@ namespace SYSATIX.APP.ME.Shared
 
             try
             {
-                HttpWebRequest httpWebRequest = new HttpWebRequest(new Uri(WfmWebSvcUrl + "/MTrade/PostWFOCancelTrade"));
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(WfmWebSvcUrl + "/MTrade/PostWFOCancelTrade"));
                 httpWebRequest.Method = "POST";
                 httpWebRequest.ClientCertificates.Add(currentWfmWebSvcCert);
                 httpWebRequest.ContentType = "application/json";
@@ -3289,7 +3291,7 @@ namespace SYSATIX.APP.ME.Shared
 
             try
             {
-                HttpWebRequest httpWebRequest = new HttpWebRequest(new Uri(WfmWebSvcUrl + "/MTrade/PostWFODeclineTrade"));
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(WfmWebSvcUrl + "/MTrade/PostWFODeclineTrade"));
                 httpWebRequest.Method = "POST";
                 httpWebRequest.ClientCertificates.Add(currentWfmWebSvcCert);
                 httpWebRequest.ContentType = "application/json";
@@ -3354,7 +3356,7 @@ namespace SYSATIX.APP.ME.Shared
             WFOTradeEmployees _empTrade = new WFOTradeEmployees();
             try
             {
-                HttpWebRequest httpWebRequest = new HttpWebRequest(new Uri(WfmWebSvcUrl + "/MEmployee/PostWFOEmployeeInfo"));
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(WfmWebSvcUrl + "/MEmployee/PostWFOEmployeeInfo"));
                 httpWebRequest.Method = "POST";
                 httpWebRequest.ClientCertificates.Add(currentWfmWebSvcCert);
                 httpWebRequest.ContentType = "application/json";
@@ -3432,7 +3434,7 @@ namespace SYSATIX.APP.ME.Shared
             WFOCreateTradeResoponse _returnStatus = new WFOCreateTradeResoponse();
             try
             {
-                HttpWebRequest httpWebRequest = new HttpWebRequest(new Uri(WfmWebSvcUrl + "/MTrade/PostWFOCreateTrade"));
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(WfmWebSvcUrl + "/MTrade/PostWFOCreateTrade"));
                 httpWebRequest.Method = "POST";
                 httpWebRequest.ClientCertificates.Add(currentWfmWebSvcCert);
                 httpWebRequest.ContentType = "application/json";
@@ -3539,7 +3541,7 @@ namespace SYSATIX.APP.ME.Shared
 
             try
             {
-                HttpWebRequest httpWebRequest = new HttpWebRequest(new Uri(WfmWebSvcUrl + "/MNotification/GetWFONotificationList"));
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(WfmWebSvcUrl + "/MNotification/GetWFONotificationList"));
                 httpWebRequest.Method = "POST";
                 httpWebRequest.ClientCertificates.Add(currentWfmWebSvcCert);
                 httpWebRequest.ContentType = "application/json";
@@ -3601,7 +3603,7 @@ namespace SYSATIX.APP.ME.Shared
 
             try
             {
-                HttpWebRequest httpWebRequest = new HttpWebRequest(new Uri(WfmWebSvcUrl + "/MEmployee/GetWFOAllowedModule"));
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(WfmWebSvcUrl + "/MEmployee/GetWFOAllowedModule"));
                 httpWebRequest.Method = "POST";
                 httpWebRequest.ClientCertificates.Add(currentWfmWebSvcCert);
                 httpWebRequest.ContentType = "application/json";
@@ -3664,7 +3666,7 @@ namespace SYSATIX.APP.ME.Shared
 
             try
             {
-                HttpWebRequest httpWebRequest = new HttpWebRequest(new Uri(WfmWebSvcUrl + "/MEmployee/GetWFOAuthenticateDomainCredentials"));
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(WfmWebSvcUrl + "/MEmployee/GetWFOAuthenticateDomainCredentials"));
                 httpWebRequest.Method = "POST";
                 httpWebRequest.ClientCertificates.Add(currentWfmWebSvcCert);
                 httpWebRequest.ContentType = "application/json";
