@@ -5,6 +5,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using DiagnosticListener = System.Diagnostics.DiagnosticListener;
 using Stopwatch = System.Diagnostics.Stopwatch;
 using System.Globalization;
 using System.Linq;
@@ -58,13 +59,13 @@ namespace StandIn
 
 		public static Page Top => Chain().LastOrDefault();
 
-		/// <summary>Creates the renderer of each newly shown page and sends Disappearing/Appearing as the shown pages change.</summary>
+		/// <summary>Creates the renderer of each newly shown page, sends Disappearing/Appearing as the shown pages change and lays out new pages.</summary>
 		public static void Update()
 		{
 			var chain = Chain();
-			foreach (var p in chain)
-				if (rendered.Add(p))
-					CreateRenderer(p);
+			var created = chain.Where(p => rendered.Add(p)).ToList();
+			foreach (var p in created)
+				CreateRenderer(p);
 			for (var i = appeared.Count - 1; i >= 0; i--)
 				if (!chain.Contains(appeared[i]))
 					appeared[i].SendDisappearing();
@@ -72,6 +73,9 @@ namespace StandIn
 				if (!appeared.Contains(p))
 					p.SendAppearing();
 			appeared = chain;
+			// The screen gives each new page its size: a portrait phone, 360 x 640 dp.
+			foreach (var p in created)
+				p.Layout(new Rectangle(0, 0, 360, 640));
 		}
 
 		// As the Android platform does for each page it shows (the renderer registered by [ExportRenderer]).
@@ -87,13 +91,40 @@ namespace StandIn
 			}
 		}
 
-		/// <summary>Waits until the app settles: the screen unchanged for 300 ms (at most 5 s), or a question is waiting.</summary>
+		// Counts the app's web requests in flight (HttpClient's diagnostic events), so that Settle waits for the replies.
+		class Requests : IObserver<DiagnosticListener>, IObserver<KeyValuePair<string, object>>
+		{
+			public static int InFlight;
+			public static long Last;   // Environment.TickCount64 of the last start or stop
+			public void OnNext(DiagnosticListener listener)
+			{
+				if (listener.Name == "HttpHandlerDiagnosticListener")
+					listener.Subscribe(this);
+			}
+			public void OnNext(KeyValuePair<string, object> e)
+			{
+				if (e.Key == "System.Net.Http.HttpRequestOut.Start")
+					Interlocked.Increment(ref InFlight);
+				else if (e.Key == "System.Net.Http.HttpRequestOut.Stop")
+					Interlocked.Decrement(ref InFlight);
+				else
+					return;
+				Last = Environment.TickCount64;
+			}
+			public void OnCompleted() { }
+			public void OnError(Exception error) { }
+		}
+
+		static DeviceHost() => DiagnosticListener.AllListeners.Subscribe(new Requests());
+
+		/// <summary>Waits until the app settles: no web request for a second and the screen unchanged for 300 ms (at most 10 s), or a question is waiting.</summary>
 		public static void Settle()
 		{
 			string last = null;
+			var lastCpu = TimeSpan.Zero;
 			var all = Stopwatch.StartNew();
 			var quiet = Stopwatch.StartNew();
-			while (all.ElapsedMilliseconds < 5000)
+			while (all.ElapsedMilliseconds < 10000)
 			{
 				Thread.Sleep(50);
 				string now;
@@ -108,7 +139,14 @@ namespace StandIn
 				}
 				if (Pending != null)
 					return;
-				if (now != last)
+				// The app works on between its requests: a second after the last reply counts as busy too,
+				// and so does a poll in which the process kept a core busy for more than a third of the time.
+				TimeSpan cpu;
+				using (var process = System.Diagnostics.Process.GetCurrentProcess())
+					cpu = process.TotalProcessorTime;
+				var busy = (cpu - lastCpu).TotalMilliseconds > 20;
+				lastCpu = cpu;
+				if (now != last || busy || Requests.InFlight > 0 || Environment.TickCount64 - Requests.Last < 1000)
 				{
 					last = now;
 					quiet.Restart();
@@ -180,7 +218,8 @@ namespace StandIn
 				return "(no page)";
 			var modal = chain[0].Navigation.ModalStack.Count > 0 ? " (modal)" : "";
 			var titled = chain.Where((p, i) => !(p is NavigationPage) && !(i > 0 && chain[i - 1] is TabbedPage)).LastOrDefault() ?? chain.Last();
-			Line($"== {titled.Title} =={modal}   [{chain.Last().GetType().Name}]");
+			var bar = NavigationPage.GetHasNavigationBar(titled) && !string.IsNullOrEmpty(titled.Title) ? $"== {titled.Title} ==" : "==";
+			Line($"{bar}{modal}   [{chain.Last().GetType().Name}]");
 			foreach (var tabs in chain.OfType<TabbedPage>())
 				Line("tabs (tab N): " + string.Join(" | ", tabs.Children.Select((c, i) => $"{i} {c.Title}{(c == tabs.CurrentPage ? "*" : "")}")));
 			var items = chain.SelectMany(p => p.ToolbarItems).ToList();
@@ -239,7 +278,7 @@ namespace StandIn
 					Line($"{ind}{Num(sw)} switch: {(sw.IsToggled ? "on" : "off")}");
 					break;
 				case RadCalendar c:
-					Line($"{ind}{Num(c)} calendar {c.DisplayDate:yyyy-MM}, selected {c.SelectedDate:yyyy-MM-dd}  (date N yyyy-MM-dd selects, date N yyyy-MM shows a month)");
+					Line($"{ind}{Num(c)} calendar {c.DisplayDate:yyyy-MM}, selected {c.SelectedDate?.ToString("yyyy-MM-dd") ?? "-"}  (date N yyyy-MM-dd selects, date N yyyy-MM shows a month)");
 					foreach (var a in c.AppointmentsSource ?? Enumerable.Empty<IAppointment>())
 						Line($"{ind}     {a.StartDate:yyyy-MM-dd HH:mm}-{a.EndDate:HH:mm} {a.Title}");
 					break;
@@ -275,11 +314,24 @@ namespace StandIn
 					if (tap != "")
 						Line(ind + tap + "(image)");
 					break;
+				case View tl when tl.GetType().GetProperty("Appointments") != null:
+					// The app's day/week timelines: their renderers draw the states the page gives them.
+					Line($"{ind}timeline {tl.GetType().GetField("selectedDate")?.GetValue(tl):yyyy-MM-dd}");
+					foreach (var a in Prop(tl, "Appointments") as IEnumerable ?? new object[0])
+						Line($"{ind}     {Prop(a, "startTime"):yyyy-MM-dd HH:mm}-{Prop(a, "stopTime"):HH:mm} {Prop(a, "code")} {Prop(a, "description")}");
+					break;
 				default:
-					if (tap != "")
-						Line(ind + tap + "(tap)");
+					var outer = sb;
+					sb = new StringBuilder();
 					foreach (var child in ((IElementController)e).LogicalChildren.ToList())
-						Walk(child, tap != "" ? ind + "    " : ind);
+						Walk(child, ind + "    ");
+					var lines = sb.ToString().Split(Environment.NewLine, StringSplitOptions.RemoveEmptyEntries);
+					sb = outer;
+					if (tap != "")
+						Line(ind + tap + (lines.Length == 1 ? lines[0].Trim() : "(tap)"));
+					if (tap == "" || lines.Length > 1)
+						foreach (var l in lines)
+							Line(tap != "" ? l : l.Substring(4));
 					break;
 			}
 		}
