@@ -40,7 +40,7 @@ namespace SYSATIX.APP.ME
             lblEmail.IsEnabled = false;
 
             // If the user is a training user, append the [TRG] to the title so the user knows it is the training database
-            this.Title = AppResources.changePasswordPageCancelButton;
+            this.Title = AppResources.profilePageButtonTxtChangePassword;
             if (Session.User.IsTrainingUser)
             {
                 this.Title = AppResources.genericTrainingText + " - " + this.Title;
@@ -54,11 +54,11 @@ namespace SYSATIX.APP.ME
         }
 
         /// <summary>
-        /// The pop is not awaited, so the handler returns before the modal closes.
+        /// The pop is not awaited, so the handler returns before the page closes.
         /// </summary>
         private async void btnClose_OnClick(object sender, EventArgs e)
         {
-            this.Navigation.PopModalAsync();
+            this.Navigation.PopAsync();
         }
 
         private async void btnChangePassword_OnClick(object sender, EventArgs e)
@@ -95,10 +95,10 @@ namespace SYSATIX.APP.ME
                     // The stored credentials are replaced with the new password so that later
                     // automatic sign-in still works.
                     auth.RemoveAccount();
-                    auth.SaveAccount(new UserDetail { userName = userDetail.Email, password = lblNewPassword.Text});
+                    auth.SaveAccount(new UserDetail { Email = userDetail.Email, password = lblNewPassword.Text});
                     // The pop is not awaited, so the success toast can appear while the page is
                     // still closing.
-                    this.Navigation.PopModalAsync();
+                    this.Navigation.PopAsync();
                     Acr.UserDialogs.UserDialogs.Instance.ShowSuccess(AppResources.changePasswordPagePasswordSuccessful, 2000);
                 }
                 else

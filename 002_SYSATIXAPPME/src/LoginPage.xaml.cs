@@ -333,7 +333,7 @@ namespace SYSATIX.APP.ME
                     auth.RemoveAccount();
                     Session.User = null;
 
-                    await UserDialogs.Instance.AlertAsync(AppResources.genericErrorText, AppResources.loginPageLoginFailed, AppResources.genericCloseText);
+                    await UserDialogs.Instance.AlertAsync(AppResources.loginPageLoginFailed, AppResources.genericErrorText, AppResources.genericCloseText);
                 }
 
 
@@ -454,7 +454,7 @@ namespace SYSATIX.APP.ME
                     auth.RemoveAccount();
                     Session.User = null;
 
-                    await UserDialogs.Instance.AlertAsync(AppResources.genericErrorText, AppResources.loginPageLoginFailed, AppResources.genericCloseText);
+                    await UserDialogs.Instance.AlertAsync(AppResources.loginPageLoginFailed, AppResources.genericErrorText, AppResources.genericCloseText);
                 }
             }
             else

@@ -15,6 +15,9 @@ namespace SYSATIX.APP.ME
 
 		public Command RefreshCommand { get; }
 
+		// The user signed in when the page was made: a fetch may end after logout, when Session.User is null.
+		readonly UserDetail user = Session.User;
+
 		public NotificationViewModel ()
 		{
 			RefreshCommand = new Command (async () => await ExecuteRefreshCommand ());
@@ -25,7 +28,7 @@ namespace SYSATIX.APP.ME
 		void LoadAlerts ()
 		{
 			Alerts.Clear ();
-			foreach (var alert in App.Database.GetAlerts (Session.User.DatabaseID, Helpers.Settings.ShowNumAlerts))
+			foreach (var alert in App.Database.GetAlerts (user.DatabaseID, Helpers.Settings.ShowNumAlerts))
 				Alerts.Add (alert);
 		}
 
