@@ -134,8 +134,8 @@ namespace SYSATIX.APP.ME {
             if (!(Session.User.IsAuthenticatedByDomain)){
                 using (UserDialogs.Instance.Loading (AppConstants.GenericLoadingMsg))
                     getLeaveCat();
-                // Schedule and leave loading happen only on the first appearance. Leave categories
-                // are reloaded on every appearance for non-domain users.
+                // Schedule and leave loading happen on the first appearance and again after the
+                // page was hidden. Leave categories are reloaded on every appearance for non-domain users.
                 if(isInitial){
                     isInitial = false;
                     using(UserDialogs.Instance.Loading(AppConstants.GenericLoadingMsg)){
@@ -162,13 +162,14 @@ namespace SYSATIX.APP.ME {
         protected override void OnDisappearing () {
             base.OnDisappearing();
             try{
-                // The calendar's source is released when the page hides. Any error during release
-                // is ignored.
+                // The calendar's source is released when the page hides, and reloaded when it
+                // shows again. Any error during release is ignored.
                 if (Device.OS != TargetPlatform.Windows)
                     radCalendar.AppointmentsSource = null;
             }
             catch {
             }
+            isInitial = true;
         }
 
         async Task setMonthAppointments (DateTime month) {

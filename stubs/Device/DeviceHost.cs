@@ -74,12 +74,13 @@ namespace StandIn
 			appeared = chain;
 		}
 
-		// As the Android platform does for each page it shows (the renderer registered by [ExportRenderer]).
+		// As the Android platform does for each page it shows (the renderer registered by [ExportRenderer], then the layout).
 		static void CreateRenderer(Page page)
 		{
 			try
 			{
 				Xamarin.Forms.Platform.Android.Platform.CreateRendererWithContext(page, Forms.Context);
+				page.Layout(new Rectangle(0, 0, 360, 640)); // a portrait phone screen
 			}
 			catch (Exception e)
 			{
