@@ -18,7 +18,7 @@ namespace SYSATIX.APP.ME
 
 			// Each tap pushes another page onto the navigation stack; nothing here blocks repeated
 			// pushes.
-			ToolbarItems.Add (new ToolbarItem(AppResources.activityPageTitle + " >", "", async () => { await Navigation.PushAsync(new AvailabilityPage(agentProductivity)); }));
+			ToolbarItems.Add (new ToolbarItem(AppResources.availabilityPageTitle + " >", "", async () => { await Navigation.PushAsync(new AvailabilityPage(agentProductivity)); }));
 
 			Title = AppResources.activityPageTitle;
 

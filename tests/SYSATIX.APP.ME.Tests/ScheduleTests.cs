@@ -72,6 +72,10 @@ namespace SYSATIX.APP.ME.Tests
 			var day = days.First(d => !leaves.Any(l => l.Date == d));
 			calendar.SelectedDate = day;
 			var timeline = WaitForPage<ScheduleViewerTimeline>();
+			var dayView = WaitFor(() => timeline.Content as CustomCalendarDayTimelineView, "the day timeline");
+			var events = Events(dayView, day).Where(e => Start(e).Date == day).OrderBy(Start).ToList();
+			Assert.Equal(day.AddHours(9), Start(events.First()));
+			Assert.Equal(day.AddHours(17.5), Time(events.Last().EndTime));
 			var toSegments = WaitFor(() => timeline.ToolbarItems.FirstOrDefault(), "the segment view button");
 			Assert.Equal(AppResources.scheduleViewerPageSegmentView + " >", toSegments.Text);
 			((IMenuItemController)toSegments).Activate();
@@ -82,6 +86,12 @@ namespace SYSATIX.APP.ME.Tests
 			Assert.Equal(day.ToString("ddd MMM dd"), ((IEnumerable<GrouppedSegment>)list.ItemsSource).Single().LongName);
 			Assert.Equal(AppResources.genericAllDayText, rows[0].timeDiff);
 			Assert.Equal(AppResources.scheduleViewerPageTimelineView + " >", timeline.ToolbarItems.Single().Text);
+
+			// Landscape: the week timeline's renderer gets the states of every shift of the month.
+			foreach (var p in StandIn.DeviceHost.Chain())
+				p.Layout(new Rectangle(0, 0, 640, 360));
+			var weekView = Assert.IsType<CustomCalendarWeekTimelineView>(timeline.Content);
+			Assert.Equal(days, Events(weekView, day).Select(e => Start(e).Date).Distinct().OrderBy(d => d));
 		}
 
 		[Fact]
@@ -124,7 +134,7 @@ namespace SYSATIX.APP.ME.Tests
 
 		// ---- helpers ----
 
-		static void SignIn(string id, string password)
+		internal static void SignIn(string id, string password)
 		{
 			var login = WaitForPage<LoginPage>();
 			var cells = Find<TableView>(login, "loginTable").Root[0].Cast<EntryCell>().ToList();
@@ -134,7 +144,7 @@ namespace SYSATIX.APP.ME.Tests
 		}
 
 		// A domain user: the company alias, then a new PIN set and confirmed.
-		static void SignInDomain()
+		internal static void SignInDomain()
 		{
 			SignIn("bsmith", "secret2");
 			Answer("ACME");
@@ -142,7 +152,7 @@ namespace SYSATIX.APP.ME.Tests
 			Answer("12345");
 		}
 
-		static void TapTile(Page page, string name)
+		internal static void TapTile(Page page, string name)
 		{
 			var tile = Find<View>(page, name);
 			foreach (var g in tile.GestureRecognizers.OfType<TapGestureRecognizer>())
