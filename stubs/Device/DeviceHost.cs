@@ -73,9 +73,6 @@ namespace StandIn
 				if (!appeared.Contains(p))
 					p.SendAppearing();
 			appeared = chain;
-			// The screen gives each new page its size: a portrait phone, 360 x 640 dp.
-			foreach (var p in created)
-				p.Layout(new Rectangle(0, 0, 360, 640));
 		}
 
 		// As the Android platform does for each page it shows (the renderer registered by [ExportRenderer], then the layout).
