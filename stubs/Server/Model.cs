@@ -86,6 +86,7 @@ public class Trade
 	public List<TradeLine> Lines = new();
 	public Ref CreatedBy, UpdatedBy;
 	[JsonIgnore] public decimal Source, Target;
+	[JsonIgnore] public string Type;
 }
 
 public class Alert

@@ -492,11 +492,16 @@ public class Store
 		if (source == null || target != u || source == u) return Error("Choose a co-worker to trade with", "E02");
 		var (from, to, type) = (Dt(q, "fromDate").Date, Dt(q, "toDate").Date, S(q, "type"));
 		if (to < from && type != "TradeTwoDays") return Error("The end date must not precede the start date", "E03");
-		var dates = type == "TradeTwoDays" ? new List<(DateTime, DateTime)> { (from, to) }
+		// TradeTwoDays: fromDate is the user's shift to give (the target's), toDate the co-worker's shift to take (the source's).
+		var dates = type == "TradeTwoDays" ? new List<(DateTime, DateTime)> { (to, from) }
 			: type == "TradeRangeofDays" ? Days(from, to).Select(d => (d, d)).ToList() : new() { (from, from) };
 		foreach (var (s, t) in dates)
 			if (Shift(source, s) == null && Shift(target, t) == null) return Error("Nobody is rostered on " + s.ToString("d MMM", Inv), "E01");
-		var trade = NewTrade(source, target, dates, S(q, "memo"), Now);
+		// GiveOneDay: the signed-in user's shift goes to the co-worker, so the user is the trade's source.
+		var give = type == "GiveOneDay";
+		var trade = give ? NewTrade(target, source, dates, S(q, "memo"), Now) : NewTrade(source, target, dates, S(q, "memo"), Now);
+		trade.Type = type;
+		if (give) (trade.CreatedBy, trade.UpdatedBy, trade.Lines[0].SourceAccepted, trade.Lines[0].TargetAccepted) = (new Ref(Key(u)), new Ref(Key(u)), true, false);
 		Notify(source.EmpSK, "Trade offered", u.FirstName + " " + u.LastName + " offers you a shift trade (" + trade.ID + ").", DateTimeOffset.Now);
 		return "true";
 	}
@@ -520,7 +525,7 @@ public class Store
 				{
 					var (fromSource, fromTarget) = (Segments.Where(s => s.Emp == t.Source && s.Date == l.SourceDate).ToList(), Segments.Where(s => s.Emp == t.Target && s.Date == l.TargetDate).ToList());
 					fromSource.ForEach(s => s.Emp = t.Target);
-					fromTarget.ForEach(s => s.Emp = t.Source);
+					if (t.Type != "GiveOneDay" && t.Type != "TakeOneDay") fromTarget.ForEach(s => s.Emp = t.Source);
 				}
 				SetStatus(t, u, "4");
 			}

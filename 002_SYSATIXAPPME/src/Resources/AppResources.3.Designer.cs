@@ -1806,7 +1806,7 @@ namespace SYSATIX.APP.ME.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Shifts Taken.
+        ///   Looks up a localized string similar to Exchange for One Day.
         /// </summary>
         public static string scheduleTradeWFOPageExchangeOneDayText {
             get {
@@ -1824,7 +1824,7 @@ namespace SYSATIX.APP.ME.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Shifts Taken.
+        ///   Looks up a localized string similar to Exchange for Two Days.
         /// </summary>
         public static string scheduleTradeWFOPageExchangeTwoDayText {
             get {
@@ -1842,7 +1842,7 @@ namespace SYSATIX.APP.ME.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Shifts Taken.
+        ///   Looks up a localized string similar to Give for One Day.
         /// </summary>
         public static string scheduleTradeWFOPageGiveOneDayText {
             get {
@@ -1896,7 +1896,7 @@ namespace SYSATIX.APP.ME.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Shifts Taken.
+        ///   Looks up a localized string similar to Take Shift for One Day.
         /// </summary>
         public static string scheduleTradeWFOPageTakeOneDayText {
             get {
