@@ -9,8 +9,7 @@ namespace SYSATIX.APP.ME
 	public partial class LeaveRequestGroupAllowancePage : ContentPage
 	{
 		/// <summary>
-		/// Shows one group allowance's balance and when it was last updated. LeaveRequestPage also
-		/// opens this page with null when its selection is cleared; the rows then stay empty.
+		/// Shows one group allowance's balance and when it was last updated.
 		/// </summary>
 		public LeaveRequestGroupAllowancePage (PersonalAccountBalance groupAllowance)
 		{

@@ -607,9 +607,12 @@ namespace SYSATIX.APP.ME
         /// </param>
         private async void balanceItemSelected(object sender, SelectedItemChangedEventArgs args)
         {
-            // The selected item is null when the selection is cleared, and also when the item is
-            // not a PersonalAccountBalance. In both cases null is passed on to the next page.
+            // The selected item is null when balanceTapped clears the selection; no page opens then.
             var actTyp = args.SelectedItem as PersonalAccountBalance;
+            if (actTyp == null)
+            {
+                return;
+            }
 
             await this.Navigation.PushAsync(new LeaveRequestGroupAllowancePage(actTyp));
         }
