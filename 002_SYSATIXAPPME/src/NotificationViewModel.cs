@@ -7,10 +7,14 @@ namespace SYSATIX.APP.ME
 	/// <summary>
 	/// The notifications page's list: the signed-in user's saved alerts, newest first, at most
 	/// Settings.ShowNumAlerts of them. A refresh shows the saved alerts again and fetches new ones;
-	/// the list is shown again when the fetch has saved them.
+	/// the list is shown again when the fetch has saved them. IsBusy ends the list's refresh.
 	/// </summary>
-	public class NotificationViewModel
+	public class NotificationViewModel : BindableObject
 	{
+		bool isBusy;
+
+		public bool IsBusy { get { return isBusy; } set { isBusy = value; OnPropertyChanged (); } }
+
 		public ObservableCollection<Alert> Alerts { get; } = new ObservableCollection<Alert> ();
 
 		public Command RefreshCommand { get; }
@@ -35,6 +39,7 @@ namespace SYSATIX.APP.ME
 			// Training alerts are saved at sign-in; there is no server to fetch from.
 			if (!Session.User.IsTrainingUser)
 				new Notification ().LoadAlertItems (Session.User);
+			IsBusy = false;
 			return Task.FromResult (true);
 		}
 	}

@@ -26,6 +26,7 @@ namespace SYSATIX.APP.ME.Tests
 			Store.Alerts.Add(new Server.Alert { id = id, Emp = 1001, title = "Shift moved", message = "Your Friday shift starts at 09:00.", notificationDate = DateTimeOffset.Now });
 			list.BeginRefresh();
 			WaitFor(() => fetched == 2, "the fetch on refresh");
+			Assert.False(list.IsRefreshing);
 			var index = WaitFor(() => list.ItemsSource.Cast<Alert>().ToList().FindIndex(a => a.id == id) + 1, "the new alert") - 1;
 			var saved = App.Database.GetAlert(id);
 			Assert.Equal(("Shift moved", 1, false), (saved.title, saved.DatabaseID, saved.hasRead));
