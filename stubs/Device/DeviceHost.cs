@@ -38,6 +38,9 @@ namespace StandIn
 				var i = s.IndexOf('=');
 				CrossSettings.Current.AddOrUpdateValue(s.Substring(0, i), s.Substring(i + 1));
 			}
+			// A new start of the app has none of an earlier run's dialogs.
+			lock (questions)
+				questions.Clear();
 			var activity = new SYSATIX.APP.ME.Droid.MainActivity();
 			typeof(SYSATIX.APP.ME.Droid.MainActivity).GetMethod("OnCreate", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null, new[] { typeof(Android.OS.Bundle) }, null)
 				.Invoke(activity, BindingFlags.DoNotWrapExceptions, null, new object[] { null }, null);

@@ -161,7 +161,8 @@ namespace SYSATIX.APP.ME.Tests
 
 			for (var i = 0; i < 2; i++)
 			{
-				groups.NotifyRowTapped(0, 0, null);
+				// The list may still be filling (a phone's loading dialog would hold the tap back).
+				WaitFor(() => { groups.NotifyRowTapped(0, 0, null); return true; }, "a group allowance to tap");
 				var shown = WaitForPage<LeaveRequestGroupAllowancePage>();
 				var cells = ((TableView)shown.Content).Root[0].Cast<CustomTextCellView>().ToList();
 				Assert.Equal(new[] { group.code + " " + first.BalanceString, AppResources.genericLastUpdatedText + " " + first.lastUpdateDate },

@@ -126,8 +126,7 @@ namespace SYSATIX.APP.ME.Tests
 			Answer("000000");
 			Answer("000000");
 			Answer("000000");
-			WaitFor(() => Auth.RetrieveAccount() == null, "the account cleared");
-			Assert.IsType<LoginPage>(Top);
+			WaitFor(() => Top is LoginPage && Auth.RetrieveAccount() == null, "login with the account cleared");
 			Assert.Null(Session.User);
 		}
 
