@@ -34,7 +34,8 @@ namespace SYSATIX.APP.ME.Tests
 
 		protected static void StartApp(params string[] settings)
 		{
-			DeviceHost.Start(settings.Append("RegWebSvcUrl1Key=" + server.Urls.First() + "/meregwebapi").ToArray());
+			var registration = server.Urls.First() + "/meregwebapi";
+			DeviceHost.Start(settings.Append("RegWebSvcUrl1Key=" + registration).Append("RegWebSvcUrl2Key=" + registration).ToArray());
 			DeviceHost.Settle();
 		}
 
