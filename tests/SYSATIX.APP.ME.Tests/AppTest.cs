@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -69,5 +70,45 @@ namespace SYSATIX.APP.ME.Tests
 		}
 
 		protected static T Find<T>(Page page, string name) where T : class => page.FindByName<T>(name);
+
+		/// <summary>Types the id and password into LoginPage's cells and taps Login.</summary>
+		protected static void Login(string id, string password)
+		{
+			var login = WaitForPage<LoginPage>();
+			var cells = Find<TableView>(login, "loginTable").Root[0].Cast<EntryCell>().ToList();
+			cells[0].Text = id;
+			cells[1].Text = password;
+			Find<Button>(login, "btnLogin").SendClicked();
+		}
+
+		/// <summary>Starts the app and signs in, answering its questions in turn; returns the WFM page.</summary>
+		protected static WFMPage SignIn(string id, string password, params string[] answers)
+		{
+			StartApp();
+			Login(id, password);
+			foreach (var a in answers)
+				Answer(a);
+			return WaitForPage<WFMPage>();
+		}
+
+		// bsmith signs in with the company alias and sets the PIN 12345 (asked twice).
+		protected static WFMPage SignInBob() => SignIn("bsmith", "secret2", "ACME", "12345", "12345");
+
+		protected static void Tap(View view)
+		{
+			foreach (var g in view.GestureRecognizers.OfType<TapGestureRecognizer>().ToList())
+				g.SendTapped(view);
+		}
+
+		/// <summary>The element and all it holds: layouts' children, table cells, view cells' views.</summary>
+		protected static IEnumerable<Element> All(Element e)
+		{
+			yield return e;
+			var children = e is TableView tv ? tv.Root.SelectMany(s => s).Cast<Element>()
+				: e is ViewCell vc ? new Element[] { vc.View } : ((IElementController)e).LogicalChildren;
+			foreach (var c in children.Where(c => c != null).ToList())
+				foreach (var d in All(c))
+					yield return d;
+		}
 	}
 }

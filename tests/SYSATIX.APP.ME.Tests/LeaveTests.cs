@@ -11,36 +11,6 @@ namespace SYSATIX.APP.ME.Tests
 	/// <summary>The leave request page (balances, group allowances, calendar) and leave submit.</summary>
 	public class LeaveTests : AppTest
 	{
-		internal static WFMPage SignIn(string id, string password, params string[] answers)
-		{
-			StartApp();
-			var cells = Find<TableView>(Top, "loginTable").Root[0].Cast<CustomEntryCell>().ToList();
-			cells[0].Text = id;
-			cells[1].Text = password;
-			Find<Button>(Top, "btnLogin").SendClicked();
-			foreach (var a in answers)
-				Answer(a);
-			return WaitForPage<WFMPage>();
-		}
-
-		// bsmith signs in with the company alias and sets the PIN 12345 (asked twice).
-		internal static WFMPage SignInBob() => SignIn("bsmith", "secret2", "ACME", "12345", "12345");
-
-		internal static void Tap(View v)
-		{
-			foreach (var g in v.GestureRecognizers.OfType<TapGestureRecognizer>())
-				g.SendTapped(v);
-		}
-
-		internal static IEnumerable<Element> All(Element e)
-		{
-			yield return e;
-			var kids = e is TableView tv ? tv.Root.SelectMany(s => s).Cast<Element>() : e is ViewCell vc ? new Element[] { vc.View } : ((IElementController)e).LogicalChildren;
-			foreach (var k in kids.ToList())
-				foreach (var d in All(k))
-					yield return d;
-		}
-
 		// The first weekday on or after today + days.
 		internal static DateTime Weekday(int days)
 		{

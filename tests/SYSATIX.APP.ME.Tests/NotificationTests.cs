@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using Xamarin.Forms;
 using Xunit;
-using static SYSATIX.APP.ME.Tests.LeaveTests;
 
 namespace SYSATIX.APP.ME.Tests
 {

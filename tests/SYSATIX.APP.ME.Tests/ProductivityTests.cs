@@ -4,7 +4,6 @@ using System.Linq;
 using SYSATIX.APP.ME.Resources;
 using Xamarin.Forms;
 using Xunit;
-using static SYSATIX.APP.ME.Tests.ScheduleTests;
 
 namespace SYSATIX.APP.ME.Tests
 {
@@ -13,7 +12,6 @@ namespace SYSATIX.APP.ME.Tests
 		[Fact]
 		public void EmailUserProductivityLeadsToActivityAndAvailability()
 		{
-			StartApp();
 			SignIn("jane@example.com", "secret1");
 			var jane = Store.Emps.First(e => e.Email == "jane@example.com");
 			var page = OpenProductivity();
@@ -40,8 +38,7 @@ namespace SYSATIX.APP.ME.Tests
 		[Fact]
 		public void DomainUserProductivityComesFromWFO()
 		{
-			StartApp();
-			SignInDomain();
+			SignInBob();
 			var bob = Store.Emps.First(e => e.username == "bsmith");
 			var page = OpenProductivity();
 			var rows = WaitFor(() => Rows(page).Count == WorkedDays(bob.EmpSK).Count ? Rows(page) : null, "the period's figures");
@@ -64,7 +61,7 @@ namespace SYSATIX.APP.ME.Tests
 
 		static AgentProductivityPage OpenProductivity()
 		{
-			TapTile(WaitForPage<WFMPage>(), "btnAgentProductivity");
+			Tap(Find<View>(WaitForPage<WFMPage>(), "btnAgentProductivity"));
 			return WaitForPage<AgentProductivityPage>();
 		}
 

@@ -18,10 +18,9 @@ namespace SYSATIX.APP.ME.Tests
 		[Fact]
 		public void EmailUserSeesMonthShiftsLeavesAndTimelines()
 		{
-			StartApp();
 			SignIn("jane@example.com", "secret1");
 			var jane = Store.Emps.First(e => e.Email == "jane@example.com");
-			TapTile(WaitForPage<WFMPage>(), "btnScheduleViewer");
+			Tap(Find<View>(WaitForPage<WFMPage>(), "btnScheduleViewer"));
 			var page = WaitForPage<ScheduleViewerPage>();
 			var calendar = (RadCalendar)Find<ContentView>(page, "calendar").Content;
 			var days = ShiftDays(jane.EmpSK);
@@ -57,10 +56,9 @@ namespace SYSATIX.APP.ME.Tests
 		[Fact]
 		public void DomainUserSeesMonthShiftsLeavesAndDaySegments()
 		{
-			StartApp();
-			SignInDomain();
+			SignInBob();
 			var bob = Store.Emps.First(e => e.username == "bsmith");
-			TapTile(WaitForPage<WFMPage>(), "btnScheduleViewer");
+			Tap(Find<View>(WaitForPage<WFMPage>(), "btnScheduleViewer"));
 			var page = WaitForPage<ScheduleViewerPage>();
 			var calendar = (RadCalendar)Find<ContentView>(page, "calendar").Content;
 			var days = ShiftDays(bob.EmpSK);
@@ -105,24 +103,22 @@ namespace SYSATIX.APP.ME.Tests
 					modules[k] = false;
 				modules["ScheduleEditor"] = true;
 				modules["AgentProductivity"] = true;
-				StartApp();
-				SignInDomain();
-				var wfm = WaitForPage<WFMPage>();
+				var wfm = SignInBob();
 				foreach (var tile in new[] { "btnScheduleViewer", "btnRequestViewer", "btnScheduleTrade" })
 				{
-					TapTile(wfm, tile);
+					Tap(Find<View>(wfm, tile));
 					var q = Answer("1");
 					Assert.Equal(AppConstants.FeatureAuthorizationMessage, q.Message);
 					Assert.Same(wfm, Top);
 				}
 				// Only the schedule editor: no balances, a choice between an all-day and a partial-day request.
-				TapTile(wfm, "btnLeaveRequest");
+				Tap(Find<View>(wfm, "btnLeaveRequest"));
 				var sheet = Answer(AppResources.WFMPageCreateAllDayText);
 				Assert.Contains(AppResources.WFMPageCreatePartialDayText, sheet.Buttons);
 				WaitForPage<LeaveRequestSubmitPage>();
 				Top.Navigation.PopAsync();
 				WaitFor(() => Top == wfm, "the WFM page");
-				TapTile(wfm, "btnAgentProductivity");
+				Tap(Find<View>(wfm, "btnAgentProductivity"));
 				WaitForPage<AgentProductivityPage>();
 			}
 			finally
@@ -133,31 +129,6 @@ namespace SYSATIX.APP.ME.Tests
 		}
 
 		// ---- helpers ----
-
-		internal static void SignIn(string id, string password)
-		{
-			var login = WaitForPage<LoginPage>();
-			var cells = Find<TableView>(login, "loginTable").Root[0].Cast<EntryCell>().ToList();
-			cells[0].Text = id;
-			cells[1].Text = password;
-			Find<Button>(login, "btnLogin").SendClicked();
-		}
-
-		// A domain user: the company alias, then a new PIN set and confirmed.
-		internal static void SignInDomain()
-		{
-			SignIn("bsmith", "secret2");
-			Answer("ACME");
-			Answer("12345");
-			Answer("12345");
-		}
-
-		internal static void TapTile(Page page, string name)
-		{
-			var tile = Find<View>(page, name);
-			foreach (var g in tile.GestureRecognizers.OfType<TapGestureRecognizer>())
-				g.SendTapped(tile);
-		}
 
 		// The days of this month with a shift (work or all-day leave), as the server keeps them.
 		static List<DateTime> ShiftDays(decimal emp) =>

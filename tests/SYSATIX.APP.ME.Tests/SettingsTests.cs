@@ -14,11 +14,7 @@ namespace SYSATIX.APP.ME.Tests
 		// Jane signs in and opens the settings tab.
 		static SettingsPage SignInToSettings()
 		{
-			StartApp();
-			var cells = Find<TableView>(Top, "loginTable").Root[0].Cast<EntryCell>().ToList();
-			cells[0].Text = "jane@example.com";
-			cells[1].Text = "secret1";
-			Find<Button>(Top, "btnLogin").SendClicked();
+			SignIn("jane@example.com", "secret1");
 			var tabs = WaitFor(() => DeviceHost.Chain().OfType<MainTabbedPage>().FirstOrDefault(), "the main tabs");
 			tabs.CurrentPage = tabs.Children.OfType<SettingsPage>().Single();
 			return WaitForPage<SettingsPage>();

@@ -12,21 +12,13 @@ namespace SYSATIX.APP.ME.Tests
 	{
 		static IAuth Auth => DependencyService.Get<IAuth>();
 
-		static void TypeAndLogin(string id, string password)
-		{
-			var cells = Find<TableView>(Top, "loginTable").Root[0].Cast<EntryCell>().ToList();
-			cells[0].Text = id;
-			cells[1].Text = password;
-			Find<Button>(Top, "btnLogin").SendClicked();
-		}
-
 		static MainTabbedPage Tabs() => WaitFor(() => DeviceHost.Chain().OfType<MainTabbedPage>().FirstOrDefault(), "the main tabs");
 
 		// Bob signs in with the company alias and sets PIN 123456, confirming it.
 		static Question[] SignInDomainUserSettingPin()
 		{
 			StartApp();
-			TypeAndLogin("bsmith", "secret2");
+			Login("bsmith", "secret2");
 			var questions = new[] { Answer("ACME"), Answer("123456"), Answer("123456") };
 			Tabs();
 			return questions;
@@ -44,7 +36,7 @@ namespace SYSATIX.APP.ME.Tests
 		public void EmailUserSignsInAndReachesTheMainTabs()
 		{
 			StartApp();
-			TypeAndLogin("jane@example.com", "secret1");
+			Login("jane@example.com", "secret1");
 			var tabs = Tabs();
 			Assert.Equal(new[] { typeof(WFMPage), typeof(NotificationsPage), typeof(SettingsPage) }, tabs.Children.Select(c => c.GetType()));
 			Assert.Equal("E1001", Session.User.EmpId);
@@ -56,7 +48,7 @@ namespace SYSATIX.APP.ME.Tests
 		public void WrongPasswordShowsTheFailureMessageAndStaysOnLogin()
 		{
 			StartApp();
-			TypeAndLogin("jane@example.com", "wrong");
+			Login("jane@example.com", "wrong");
 			var q = Answer(AppResources.genericCloseText);
 			Assert.Equal(AppResources.genericErrorText, q.Title);
 			Assert.Equal(AppResources.loginPageLoginFailed, q.Message);
@@ -70,7 +62,7 @@ namespace SYSATIX.APP.ME.Tests
 		{
 			StartApp();
 			Store.Offline = true;
-			TypeAndLogin("jane@example.com", "secret1");
+			Login("jane@example.com", "secret1");
 			var q = Answer("1");
 			Assert.Equal(AppConstants.HostNotReachableMsg, q.Title);
 			Assert.IsType<LoginPage>(Top);
@@ -94,7 +86,7 @@ namespace SYSATIX.APP.ME.Tests
 		public void NextStartSignsInFromTheSavedAccount()
 		{
 			StartApp();
-			TypeAndLogin("jane@example.com", "secret1");
+			Login("jane@example.com", "secret1");
 			Tabs();
 			StartApp();
 			Assert.Null(DeviceHost.Pending);

@@ -100,12 +100,7 @@ namespace SYSATIX.APP.ME.Tests
 		[Fact]
 		public void EmailUserOffersAShiftToACoworker()
 		{
-			StartApp();
-			var login = Find<TableView>(Top, "loginTable").Root[0].Cast<CustomEntryCell>().ToList();
-			login[0].Text = "jane@example.com";
-			login[1].Text = "secret1";
-			Find<Button>(Top, "btnLogin").SendClicked();
-			var wfm = WaitForPage<WFMPage>();
+			var wfm = SignIn("jane@example.com", "secret1");
 			Tap(Find<View>(wfm, "btnScheduleTrade"));
 			var page = WaitForPage<ScheduleTradePage>();
 
@@ -157,19 +152,6 @@ namespace SYSATIX.APP.ME.Tests
 			return t;
 		}
 
-		/// <summary>Signs Bob in with the company alias and a new PIN.</summary>
-		static void SignInBob()
-		{
-			StartApp();
-			var login = Find<TableView>(Top, "loginTable").Root[0].Cast<CustomEntryCell>().ToList();
-			login[0].Text = "bsmith";
-			login[1].Text = "secret2";
-			Find<Button>(Top, "btnLogin").SendClicked();
-			Answer("ACME");
-			Answer("12345");
-			Answer("12345");
-		}
-
 		/// <summary>From the WFM page (where every trade action returns), opens the trades page and waits for its list.</summary>
 		static ScheduleTradeWFOPage OpenTrades()
 		{
@@ -197,22 +179,6 @@ namespace SYSATIX.APP.ME.Tests
 			All(view).OfType<DatePicker>().Last().Date = date;
 		}
 
-		static void Tap(View view)
-		{
-			foreach (var g in view.GestureRecognizers.OfType<TapGestureRecognizer>().ToList())
-				g.SendTapped(view);
-		}
-
 		static DateTime NextWeekday(DateTime d) => d.DayOfWeek == DayOfWeek.Saturday ? d.AddDays(2) : d.DayOfWeek == DayOfWeek.Sunday ? d.AddDays(1) : d;
-
-		static IEnumerable<Element> All(Element e)
-		{
-			yield return e;
-			var children = e is TableView tv ? tv.Root.SelectMany(s => s).Cast<Element>()
-				: e is ViewCell vc ? new Element[] { vc.View } : ((IElementController)e).LogicalChildren;
-			foreach (var c in children.Where(c => c != null).ToList())
-				foreach (var d in All(c))
-					yield return d;
-		}
 	}
 }
