@@ -91,8 +91,8 @@ namespace SYSATIX.APP.ME.Tests
 			return WaitForPage<WFMPage>();
 		}
 
-		// bsmith signs in with the company alias and sets the PIN 12345 (asked twice).
-		protected static WFMPage SignInBob() => SignIn("bsmith", "secret2", "ACME", "12345", "12345");
+		// bsmith signs in with the company alias and sets the six-digit PIN 123456 (asked twice).
+		protected static WFMPage SignInBob() => SignIn("bsmith", "secret2", "ACME", "123456", "123456");
 
 		protected static void Tap(View view)
 		{
