@@ -51,7 +51,7 @@ namespace StandIn
 		public static List<Page> Chain()
 		{
 			var chain = new List<Page>();
-			var main = (Device.Application ?? Application.Current)?.MainPage;
+			var main = Application.Current?.MainPage;
 			if (main == null)
 				return chain;
 			var modals = main.Navigation.ModalStack;

@@ -1,5 +1,5 @@
-// Stand-in hook (no real library): what the Android stand-in hands to the device stand-in and to tests,
-// the running Application and Activity, and the person at the device who answers dialogs.
+// Stand-in hook (no real library): the person at the device who answers dialogs, set by the device
+// stand-in or by tests. The running app is Xamarin.Forms' Application.Current.
 using System;
 using System.Threading.Tasks;
 
@@ -7,8 +7,6 @@ namespace StandIn
 {
 	public static class Device
 	{
-		public static Xamarin.Forms.Application Application { get; set; }   // set by FormsApplicationActivity.LoadApplication
-		public static Android.App.Activity Activity { get; set; }           // set by FormsApplicationActivity.OnCreate
 		public static Func<Question, Task<string>> Ask { get; set; }        // the person at the device answers; set by stubs/Device or by a test
 	}
 
@@ -18,6 +16,5 @@ namespace StandIn
 		public string Title;
 		public string Message;
 		public string[] Buttons;   // alert: accept, cancel (cancel may be null); actionsheet: cancel, destruction, then buttons
-		public string InitialText;
 	}
 }

@@ -83,7 +83,7 @@ namespace Xamarin.Forms
 
 		static async void OnPromptRequested (Page sender, PromptArguments arguments)
 		{
-			var answer = await Ask (new StandIn.Question { Kind = "prompt", Title = arguments.Title, Message = arguments.Message, Buttons = new [] { arguments.Accept, arguments.Cancel }, InitialText = arguments.InitialValue });
+			var answer = await Ask (new StandIn.Question { Kind = "prompt", Title = arguments.Title, Message = arguments.Message, Buttons = new [] { arguments.Accept, arguments.Cancel } });
 			arguments.SetResult (answer);
 		}
 
