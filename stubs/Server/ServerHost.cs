@@ -3,12 +3,12 @@ namespace SYSATIX.APP.ME.Server;
 
 public static class ServerHost
 {
-	/// <summary>The server; --urls (or ASPNETCORE_URLS) gives the address, --seed a data file other than seed.json beside the program.</summary>
+	/// <summary>The server; --urls (or ASPNETCORE_URLS) gives the address. The store is seeded from seed.json beside the program.</summary>
 	public static WebApplication Build(string[] args)
 	{
 		var builder = WebApplication.CreateBuilder(new WebApplicationOptions { Args = args, ContentRootPath = AppContext.BaseDirectory });
 		builder.Logging.SetMinimumLevel(LogLevel.Warning);
-		var store = new Store(builder.Configuration["seed"] ?? Path.Combine(AppContext.BaseDirectory, "seed.json"));
+		var store = new Store(Path.Combine(AppContext.BaseDirectory, "seed.json"));
 		builder.Services.AddSingleton(store);
 		var app = builder.Build();
 		app.MapPost("/meregwebapi/MUser/{op}", (HttpContext c, string op, Store s) => Handle(c, "MUser/" + op, s));

@@ -94,9 +94,8 @@ namespace Android.App
 
 		public Android.Content.Res.AssetManager Assets { get; } = new Android.Content.Res.AssetManager ();
 
-		public bool IsFinishing { get; private set; }
-
-		public virtual void Finish () { IsFinishing = true; }
+		// Nothing here finishes an activity.
+		public bool IsFinishing => false;
 
 		protected virtual void OnCreate (Android.OS.Bundle savedInstanceState) { }
 	}

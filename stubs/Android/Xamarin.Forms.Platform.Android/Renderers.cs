@@ -18,12 +18,6 @@ namespace Xamarin.Forms.Platform.Android
 
 	public class Platform
 	{
-		static readonly BindableProperty RendererProperty = BindableProperty.CreateAttached ("Renderer", typeof (IVisualElementRenderer), typeof (Platform), default (IVisualElementRenderer),
-			propertyChanged: (bindable, oldvalue, newvalue) => {
-				if (bindable is VisualElement view)
-					view.IsPlatformEnabled = newvalue != null;
-			});
-
 		// Creates the renderer registered for the element (through [ExportRenderer], walking up
 		// its base types) and gives it the element.
 		public static IVisualElementRenderer CreateRendererWithContext (VisualElement element, Context context)
@@ -32,10 +26,6 @@ namespace Xamarin.Forms.Platform.Android
 			renderer?.SetElement (element);
 			return renderer;
 		}
-
-		public static IVisualElementRenderer GetRenderer (VisualElement bindable) => (IVisualElementRenderer) bindable.GetValue (RendererProperty);
-
-		public static void SetRenderer (VisualElement bindable, IVisualElementRenderer value) => bindable.SetValue (RendererProperty, value);
 	}
 
 	public class ElementChangedEventArgs<TElement> : EventArgs where TElement : Element
@@ -67,8 +57,6 @@ namespace Xamarin.Forms.Platform.Android
 
 		VisualElement IVisualElementRenderer.Element => Element;
 
-		public event EventHandler<ElementChangedEventArgs<TElement>> ElementChanged;
-
 		void IVisualElementRenderer.SetElement (VisualElement element)
 		{
 			if (!(element is TElement))
@@ -81,15 +69,14 @@ namespace Xamarin.Forms.Platform.Android
 			TElement oldElement = Element;
 			Element = element;
 			OnElementChanged (new ElementChangedEventArgs<TElement> (oldElement, element));
-			if (oldElement != null && Platform.GetRenderer (oldElement) == this)
-				Platform.SetRenderer (oldElement, null);
+			if (oldElement != null)
+				oldElement.IsPlatformEnabled = false;
 			if (element != null)
-				Platform.SetRenderer (element, this);
+				element.IsPlatformEnabled = true;
 		}
 
 		protected virtual void OnElementChanged (ElementChangedEventArgs<TElement> e)
 		{
-			ElementChanged?.Invoke (this, e);
 		}
 	}
 

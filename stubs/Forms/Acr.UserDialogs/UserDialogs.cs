@@ -20,12 +20,11 @@ namespace Acr.UserDialogs
 
 	public static class UserDialogs
 	{
-		public static IUserDialogs Instance { get; set; } = new UserDialogsImpl();
+		public static IUserDialogs Instance { get; } = new UserDialogsImpl();
 
 		// On Android the real Init takes the top Activity; here the dialogs go to the page on top.
 		public static void Init(Func<object> topActivityFactory)
 		{
-			Instance = new UserDialogsImpl();
 		}
 	}
 
