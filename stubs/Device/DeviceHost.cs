@@ -128,16 +128,7 @@ namespace StandIn
 			while (all.ElapsedMilliseconds < 10000)
 			{
 				Thread.Sleep(50);
-				string now;
-				try
-				{
-					Update();
-					now = Render();
-				}
-				catch (Exception e)
-				{
-					now = "!" + e.Message;
-				}
+				var now = Screen();
 				if (Pending != null)
 					return;
 				// The app works on between its requests: a second after the last reply counts as busy too,
@@ -154,6 +145,20 @@ namespace StandIn
 				}
 				else if (quiet.ElapsedMilliseconds >= 300)
 					return;
+			}
+		}
+
+		/// <summary>Brings the shown pages up to date and gives the screen's text.</summary>
+		public static string Screen()
+		{
+			try
+			{
+				Update();
+				return Render();
+			}
+			catch (Exception e)
+			{
+				return "! the screen could not be read: " + e;
 			}
 		}
 
@@ -348,8 +353,6 @@ namespace StandIn
 			{
 				case EntryCell ec:
 					return $"{ec.Label}: \"{Mask(ec.Text, Prop(ec, "IsPassword") as bool? == true)}\"{(string.IsNullOrEmpty(ec.Placeholder) ? "" : $" ({ec.Placeholder})")}";
-				case SwitchCell sc:
-					return $"{sc.Text}: {(sc.On ? "on" : "off")}";
 				case TextCell tc:
 					return tc.Text + (string.IsNullOrEmpty(tc.Detail) ? "" : " - " + tc.Detail);
 			}
@@ -453,9 +456,6 @@ namespace StandIn
 					break;
 				case Switch sw:
 					sw.IsToggled = !sw.IsToggled;
-					break;
-				case SwitchCell sc:
-					sc.On = !sc.On;
 					break;
 				case Cell c when act.Owner is TableView tv:
 					((ITableViewController)tv).Model.RowSelected(act.Group, act.Row);

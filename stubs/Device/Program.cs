@@ -37,7 +37,7 @@ namespace StandIn
 					if (lines.IsCompleted)
 						break;
 					// The app may change the screen later (a reply from the server): show it once it settles.
-					if (DeviceHost.Pending == null && Screen() != shown)
+					if (DeviceHost.Pending == null && DeviceHost.Screen() != shown)
 						shown = Show();
 					continue;
 				}
@@ -61,26 +61,13 @@ namespace StandIn
 			Environment.Exit(0);
 		}
 
-		static string Screen()
-		{
-			try
-			{
-				DeviceHost.Update();
-				return DeviceHost.Render();
-			}
-			catch (Exception e)
-			{
-				return "! the screen could not be read: " + e;
-			}
-		}
-
 		// Waits for the app to settle, then prints the screen (unless a question waits).
 		static string Show()
 		{
 			DeviceHost.Settle();
 			if (DeviceHost.Pending != null)
 				return null;
-			var s = Screen();
+			var s = DeviceHost.Screen();
 			Console.WriteLine();
 			Console.Write(s);
 			if (!Console.IsInputRedirected)
