@@ -24,13 +24,10 @@ namespace SYSATIX.APP.ME
 
 			lastUpdatedText.Title = AppResources.genericLastUpdatedText;
 
-			if (groupAllowance != null)
-			{
-				tblSectionGroupAllowance.Title = groupAllowance.description;
-				balanceText.Title = groupAllowance.code;
-				balanceText.Detail = groupAllowance.BalanceString;
-				lastUpdatedText.Detail = groupAllowance.lastUpdateDate;
-			}
+			tblSectionGroupAllowance.Title = groupAllowance.description;
+			balanceText.Title = groupAllowance.code;
+			balanceText.Detail = groupAllowance.BalanceString;
+			lastUpdatedText.Detail = groupAllowance.lastUpdateDate;
 		}
 	}
 }
