@@ -1,5 +1,4 @@
-using System;
-using System.Globalization;
+using Xamarin.Forms.Platform.Android;
 
 namespace SYSATIX.APP.ME.Droid
 {
@@ -7,22 +6,12 @@ namespace SYSATIX.APP.ME.Droid
     {
         /// <summary>
         /// Turns a state's decimal colour, stored blue-green-red with red in the lowest byte, into
-        /// an Android colour, as State.getColor does for Forms: "255.0" is red, "65535.0" yellow.
+        /// an Android colour through State.getColor: "255.0" is red, "65535.0" yellow.
         /// Unparsable text gives black; a value that cannot be read at all gives white.
         /// </summary>
         public static Android.Graphics.Color ConvertStateColor(string color)
         {
-            try
-            {
-                decimal decColor = 0;
-                decimal.TryParse(color, NumberStyles.Any, CultureInfo.InvariantCulture, out decColor);
-                int colorInt = Convert.ToInt32(decColor);
-                return new Android.Graphics.Color(colorInt & 0xFF, (colorInt >> 8) & 0xFF, (colorInt >> 16) & 0xFF, 255);
-            }
-            catch (Exception)
-            {
-                return Android.Graphics.Color.White;
-            }
+            return new State { color = color }.getColor().ToAndroid();
         }
     }
 }
