@@ -16,7 +16,8 @@ namespace SYSATIX.APP.ME.Tests
 {
 	/// <summary>
 	/// Starts the app through MainActivity as the device does, against one in-process server (the
-	/// app's client keeps the address it was started with), with a fresh settings store each test.
+	/// app's client keeps the address it was started with), with the app's data folder in a temporary
+	/// folder and a fresh settings store each test.
 	/// </summary>
 	public abstract class AppTest
 	{
@@ -26,9 +27,8 @@ namespace SYSATIX.APP.ME.Tests
 
 		protected AppTest()
 		{
-			var settings = Path.Combine(folder, "Settings.json");
-			Environment.SetEnvironmentVariable("ME_SETTINGS_FILE", settings);
-			File.Delete(settings);
+			Environment.SetEnvironmentVariable("XDG_DATA_HOME", folder);
+			File.Delete(Path.Combine(Directory.CreateDirectory(Path.Combine(folder, "Plugin.Settings")).FullName, "Settings.json"));
 			Store.Offline = false;
 			StandIn.Device.Ask = DeviceHost.Ask;
 		}

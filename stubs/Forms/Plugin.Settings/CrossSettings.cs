@@ -1,7 +1,7 @@
 // Stand-in for Plugin.Settings (CrossSettings, ISettings): a key-value store kept in a JSON file,
-// as Android keeps shared preferences, so values last between runs. The file is the one named by
-// the environment variable ME_SETTINGS_FILE, else Plugin.Settings/Settings.json under the user's
-// local application data folder. The file is read again on each access.
+// as Android keeps shared preferences, so values last between runs. The file is
+// Plugin.Settings/Settings.json in the local application data folder (the app's own folder on
+// Android). The file is read again on each access.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -31,13 +31,7 @@ namespace Plugin.Settings
 
 		static string FilePath
 		{
-			get
-			{
-				var path = Environment.GetEnvironmentVariable("ME_SETTINGS_FILE");
-				if (string.IsNullOrEmpty(path))
-					path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Plugin.Settings", "Settings.json");
-				return path;
-			}
+			get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Plugin.Settings", "Settings.json"); }
 		}
 
 		static Dictionary<string, string> Read()
