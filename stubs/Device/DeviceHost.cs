@@ -132,13 +132,14 @@ namespace StandIn
 				if (Pending != null)
 					return;
 				// The app works on between its requests: a second after the last reply counts as busy too,
-				// and so does a poll in which the process kept a core busy for more than a third of the time.
+				// and so does a poll in which the process kept a core busy for more than a third of the time,
+				// or in which the screen could not be read (the app was changing it).
 				TimeSpan cpu;
 				using (var process = System.Diagnostics.Process.GetCurrentProcess())
 					cpu = process.TotalProcessorTime;
 				var busy = (cpu - lastCpu).TotalMilliseconds > 20;
 				lastCpu = cpu;
-				if (now != last || busy || Requests.InFlight > 0 || Environment.TickCount64 - Requests.Last < 1000)
+				if (now != last || busy || now.StartsWith("!") || Requests.InFlight > 0 || Environment.TickCount64 - Requests.Last < 1000)
 				{
 					last = now;
 					quiet.Restart();
