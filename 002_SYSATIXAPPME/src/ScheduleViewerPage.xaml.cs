@@ -187,6 +187,8 @@ namespace SYSATIX.APP.ME {
                         schedule.Add(currentDate, theSchedule);
                     }
                 }    
+                if (Device.OS != TargetPlatform.Windows)
+                    radCalendar.AppointmentsSource = schedule.Keys.Select (day => new Appointment () { StartDate = day, EndDate = Device.OS == TargetPlatform.iOS ? day : day.AddSeconds (1), Title = "" }).ToList ();
             } else {
                 bool reachable = await util.WFMHostReachable (Session.User);
                 if (reachable) {

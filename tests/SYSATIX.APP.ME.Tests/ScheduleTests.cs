@@ -93,6 +93,18 @@ namespace SYSATIX.APP.ME.Tests
 		}
 
 		[Fact]
+		public void TrainingUserSeesTheWeekdaySampleShifts()
+		{
+			StartApp();
+			Find<Button>(WaitForPage<LoginPage>(), "btnLogin").SendClicked();
+			Tap(Find<View>(WaitForPage<WFMPage>(), "btnScheduleViewer"));
+			var calendar = (RadCalendar)Find<ContentView>(WaitForPage<ScheduleViewerPage>(), "calendar").Content;
+			var days = Enumerable.Range(0, 50).Select(i => DateTime.Today.AddDays(i)).Where(d => d.DayOfWeek != DayOfWeek.Saturday && d.DayOfWeek != DayOfWeek.Sunday).ToList();
+			WaitFor(() => calendar.AppointmentsSource?.Count() == days.Count, "the sample shifts");
+			Assert.Equal(days, calendar.AppointmentsSource.Select(a => a.StartDate));
+		}
+
+		[Fact]
 		public void TilesFollowTheDomainUsersAllowedModules()
 		{
 			var modules = Store.Emps.First(e => e.username == "bsmith").modules;
