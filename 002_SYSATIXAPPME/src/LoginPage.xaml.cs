@@ -353,6 +353,7 @@ namespace SYSATIX.APP.ME
             var serverReachable = await util.RegWebServiceReachable();
             if (serverReachable)
             {
+                this.userDetail = null;
                 try
                 {
                     using (UserDialogs.Instance.Loading(AppConstants.AuthenticatingMsg))

@@ -120,6 +120,12 @@ namespace SYSATIX.APP.ME.Tests
 			Answer("000000");
 			WaitFor(() => Top is LoginPage && Auth.RetrieveAccount() == null, "login with the account cleared");
 			Assert.Null(Session.User);
+
+			// The same login page no longer holds the cleared account: an unknown company alias fails.
+			Login("bsmith", "secret2");
+			Answer("NOPE");
+			Assert.Equal(AppResources.loginPageLoginFailed, Answer(AppResources.genericCloseText).Message);
+			Assert.Null(Session.User);
 		}
 
 		[Fact]
