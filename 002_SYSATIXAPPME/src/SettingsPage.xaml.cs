@@ -58,7 +58,7 @@ namespace SYSATIX.APP.ME
            UpdateSystemStatus();
         }
 
-        private void UpdateSystemStatus()
+        private async void UpdateSystemStatus()
         {
             try
             {
@@ -75,13 +75,7 @@ namespace SYSATIX.APP.ME
                 }
                 else
                 {
-                    // Blocks the UI thread until the reachability check finishes, so the page
-                    // stays frozen for as long as the host takes to answer.
-                    Task.Run(async () =>
-                    {
-                        isReachable = await util.WFMHostReachable(Session.User);
-
-                    }).Wait();
+                    isReachable = await util.WFMHostReachable(Session.User);
 
                     //check if host is reachable
                     if (isReachable)

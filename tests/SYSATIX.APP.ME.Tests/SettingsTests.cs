@@ -1,4 +1,7 @@
+using System.Diagnostics;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using StandIn;
 using SYSATIX.APP.ME.Resources;
 using Xamarin.Forms;
@@ -35,11 +38,20 @@ namespace SYSATIX.APP.ME.Tests
 		{
 			var settings = SignInToSettings();
 			var status = Find<Label>(settings, "txtTraingMode");
-			Assert.Equal(AppResources.settingsPageConnectedModeText, status.Text);
+			WaitFor(() => status.Text == AppResources.settingsPageConnectedModeText, "connected");
 			Store.Offline = true;
 			SelectRow(settings, 2);
-			Assert.Equal(AppResources.settingsPageOfflineModeText, status.Text);
+			WaitFor(() => status.Text == AppResources.settingsPageOfflineModeText, "offline");
 			Store.Offline = false;
+
+			// A host that does not answer leaves the page usable while the check waits.
+			var silent = new TcpListener(IPAddress.Loopback, 0);
+			silent.Start();
+			Session.User.CustomerURL1 = "http://" + silent.LocalEndpoint;
+			var watch = Stopwatch.StartNew();
+			SelectRow(settings, 2);
+			Assert.True(watch.ElapsedMilliseconds < 5000);
+			silent.Stop();
 
 			SelectRow(settings, 0);
 			var about = WaitForPage<AboutPage>();
