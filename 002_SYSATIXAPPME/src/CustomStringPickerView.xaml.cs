@@ -53,12 +53,12 @@ namespace SYSATIX.APP.ME
 		}
 
 		/// <summary>
-		/// Maps the shown key back to its dictionary value; it needs InitializePicker with a
-		/// non-null dictionary and a selected index of zero or more.
+		/// Maps the shown key back to its dictionary value, or null while nothing is selected (before
+		/// InitializePicker with a non-null dictionary).
 		/// </summary>
 		public string SelectedValue{
 			get{
-				return _dic [pickerHidden.Items [pickerHidden.SelectedIndex]];
+				return pickerHidden.SelectedIndex < 0 ? null : _dic [pickerHidden.Items [pickerHidden.SelectedIndex]];
 			}
 		}
 

@@ -339,6 +339,13 @@ namespace SYSATIX.APP.ME
                 return;
             }
 
+            // No leave type (the list has not loaded) or a blank padding entry has no code to send.
+            if (string.IsNullOrEmpty(pickerLeaveType.SelectedValue))
+            {
+                await DisplayAlert(AppConstants.InvalidInputMsg, string.Empty, AppConstants.GenericOkButtonTitle);
+                return;
+            }
+
             // Training User Call
             if (Session.User.IsTrainingUser)
             {

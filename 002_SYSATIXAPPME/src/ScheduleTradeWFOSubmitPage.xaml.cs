@@ -226,8 +226,9 @@ namespace SYSATIX.APP.ME
         async void btnSubmit_OnClick(object sender, EventArgs e)  {
             
             // "DefaultValue" is the placeholder that getEmployees puts at index 0. It means no
-            // coworker has been chosen yet.
-            if (pickerEmployee.SelectedValue == "DefaultValue")  {
+            // coworker has been chosen yet, as do no value (the list has not loaded) and a blank
+            // padding entry.
+            if (string.IsNullOrEmpty(pickerEmployee.SelectedValue) || pickerEmployee.SelectedValue == "DefaultValue")  {
                 await DisplayAlert(AppConstants.TradeRequestInvalidAgentTitle, AppConstants.TradeRequestInvalidAgentMsg, AppConstants.GenericOkButtonTitle);
                 return;
             }

@@ -165,6 +165,21 @@ namespace SYSATIX.APP.ME.Tests
 			Assert.Equal(count, Store.Requests.Count);
 		}
 
+		[Fact]
+		public void SubmittingBeforeTheLeaveTypesLoadSendsNothing()
+		{
+			var page = OpenLeave(SignIn("jane@example.com", "secret1"));
+			Store.Offline = true;
+			((IMenuItemController)page.ToolbarItems[0]).Activate();
+			Assert.Equal(AppConstants.HostNotReachableMsg, Answer(AppConstants.GenericOkButtonTitle).Message);
+			var submit = WaitForPage<LeaveRequestSubmitPage>();
+			Store.Offline = false;
+			var count = Store.Requests.Count;
+			All(submit).OfType<Button>().Single().SendClicked();
+			Assert.Equal(AppConstants.InvalidInputMsg, Answer(AppConstants.GenericOkButtonTitle).Title);
+			Assert.Equal(count, Store.Requests.Count);
+		}
+
 		static int Minutes(string hhmm) => int.Parse(hhmm.Split(':')[0]) * 60 + int.Parse(hhmm.Split(':')[1]);
 		static string Hours(int minutes) => minutes / 60 + ":" + (minutes % 60).ToString("00");
 	}

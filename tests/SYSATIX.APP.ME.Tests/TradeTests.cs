@@ -98,6 +98,21 @@ namespace SYSATIX.APP.ME.Tests
 		}
 
 		[Fact]
+		public void CreatingATradeWhileTheHostIsUnreachableSendsNothing()
+		{
+			SignInBob();
+			var trades = OpenTrades();
+			Store.Offline = true;
+			((IMenuItemController)trades.ToolbarItems[0]).Activate();
+			Answer(AppResources.scheduleTradeWFOPageTakeOneDayText);
+			var submit = WaitForPage<ScheduleTradeWFOSubmitPage>();
+			Assert.Equal(AppConstants.HostNotReachableMsg, Answer(AppConstants.GenericOkButtonTitle).Message);
+			All(submit).OfType<Button>().Single().SendClicked();
+			Assert.Equal(AppConstants.TradeRequestInvalidAgentMsg, Answer(AppConstants.GenericOkButtonTitle).Message);
+			Assert.Same(submit, Top);
+		}
+
+		[Fact]
 		public void EmailUserOffersAShiftToACoworker()
 		{
 			var wfm = SignIn("jane@example.com", "secret1");
