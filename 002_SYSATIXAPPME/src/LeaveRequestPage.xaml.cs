@@ -330,8 +330,7 @@ namespace SYSATIX.APP.ME
                 if (!Session.User.IsTrainingUser)
                 {
                     // While the flag is lowered, the balances from the last fetch are shown again
-                    // with no network call. The flag is lowered only once the list has been bound
-                    // without an exception.
+                    // with no network call. The flag is lowered only by a completed fetch.
                     if (this.isChangedDatePersonal)
                     {
                         bool available;
@@ -405,9 +404,11 @@ namespace SYSATIX.APP.ME
                                 }
                             }
 
-                            // Only a completed server fetch replaces the cache. When the host
-                            // cannot be reached, an alert is shown and an empty list is bound.
+                            // Only a completed server fetch replaces the cache and lowers the
+                            // flag. When the host cannot be reached, an alert is shown, an empty
+                            // list is bound and the next call fetches again.
                             this.cachedPersonalBalanceList = balanceList;
+                            this.isChangedDatePersonal = false;
 
                         }
                         else
@@ -437,7 +438,6 @@ namespace SYSATIX.APP.ME
 
                     this.lviewBalances.ItemsSource = balanceList;
                     this.lviewBalances.IsGroupingEnabled = false;
-                    this.isChangedDatePersonal = false;
                 }
             }
             catch (Exception)

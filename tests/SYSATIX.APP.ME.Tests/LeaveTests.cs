@@ -166,6 +166,20 @@ namespace SYSATIX.APP.ME.Tests
 		}
 
 		[Fact]
+		public void BalancesForADatePickedWhileOfflineAreFetchedOnTheNextTab()
+		{
+			var page = OpenLeave(SignInBob());
+			var day = Weekday(15);
+			Store.Offline = true;
+			All(page).OfType<RadCalendar>().Single().SelectedDate = day;
+			Assert.Equal(AppConstants.HostNotReachableMsg, Answer(AppConstants.GenericOkButtonTitle).Title);
+			Store.Offline = false;
+			Tap(Find<StackLayout>(page, "GroupStack"));
+			Tap(Find<StackLayout>(page, "PersonalStack"));
+			WaitFor(() => Balance(page, "Annual Leave", day), "the balances on the picked date");
+		}
+
+		[Fact]
 		public void SubmittingBeforeTheLeaveTypesLoadSendsNothing()
 		{
 			var page = OpenLeave(SignIn("jane@example.com", "secret1"));
