@@ -2756,8 +2756,8 @@ namespace SYSATIX.APP.ME.Shared
 
         /// <summary>
         /// Sends a timed segment update. Start and stop dates go as yyyy-MM-dd, and the times are
-        /// derived from the current clock plus the supplied TimeSpans. Returns "Saved", an
-        /// "Encountered Error Processing Request" message, or String.Empty on an exception.
+        /// the supplied TimeSpans read as times of day. Returns "Saved", an "Encountered Error
+        /// Processing Request" message, or String.Empty on an exception.
         /// </summary>
         public async Task<String> GetWFOScheduleDetailedSegmentUpdate(int databaseID, string username, string password, Decimal empSk, DateTime startNomDate, DateTime stopNomDate, TimeSpan startTime, TimeSpan stopTime, Decimal segSk, String memo, bool isEncrypted)
         {
@@ -2783,8 +2783,8 @@ namespace SYSATIX.APP.ME.Shared
                             segSK = segSk,
                             startNomDate = startNomDate.ToString("yyyy-MM-dd"),
                             stopNomDate = stopNomDate.ToString("yyyy-MM-dd"),
-                            startTime = (DateTime.Now.Add(startTime)).ToString("HH:mm:ssK"),
-                            stopTime = (DateTime.Now.Add(stopTime)).ToString("HH:mm:ssK"),
+                            startTime = (DateTime.Today.Add(startTime)).ToString("HH:mm:ssK"),
+                            stopTime = (DateTime.Today.Add(stopTime)).ToString("HH:mm:ssK"),
                             memo = memo,
                             isEncrypted = isEncrypted
                         };
