@@ -2415,8 +2415,8 @@ namespace SYSATIX.APP.ME.Shared
 
         /// <summary>
         /// Sends a whole-day segment update for a date range. The response handling is the same as
-        /// the detailed update: "Saved" unless the inner result reports failure, and String.Empty
-        /// when an exception is caught.
+        /// the detailed update: "Saved" unless the envelope or the inner result reports failure, and
+        /// String.Empty when an exception is caught.
         /// </summary>
         public async Task<String> GetWFOScheduleGeneralSegmentUpdate(int databaseID, string username, string password, Decimal empSk, DateTime startNomDate, DateTime stopNomDate, Decimal segSk, String memo, bool isEncrypted)
         {
@@ -2479,9 +2479,9 @@ namespace SYSATIX.APP.ME.Shared
                             }
                             else
                             {
-                                // An envelope-level failure falls through to "Saved", the same as
-                                // in the other update methods.
-                                result = "Saved";
+                                // An envelope-level failure is an error, the same as in the other
+                                // update methods.
+                                result = "Encountered Error Processing Request.";
                             }
                         }
                         else
@@ -2804,8 +2804,8 @@ namespace SYSATIX.APP.ME.Shared
                         {
                             var resultResponse = JsonConvert.DeserializeObject<WFOSegmentUpdateResult>(responseString);
                             // There are two layers of Success. The outer flag is the envelope and
-                            // the inner one sits in Results. Only an outer success combined with
-                            // an inner failure produces an error message.
+                            // the inner one sits in Results. A failure in either produces an error
+                            // message.
                             if (resultResponse.Success)
                             {
                                 var response2 = resultResponse.Results;
@@ -2822,9 +2822,9 @@ namespace SYSATIX.APP.ME.Shared
                             }
                             else
                             {
-                                // An outer Success of false is still reported as "Saved". Only the
-                                // inner failure path is surfaced to the caller.
-                                result = "Saved";
+                                // An outer Success of false is reported as an error too, without
+                                // the inner Failure text.
+                                result = "Encountered Error Processing Request.";
                             }
                         }
                         else
@@ -2905,7 +2905,7 @@ namespace SYSATIX.APP.ME.Shared
                             }
                             else
                             {
-                                result = "Saved";
+                                result = "Encountered Error Processing Request.";
                             }
                         }
                         else
