@@ -2619,7 +2619,7 @@ namespace SYSATIX.APP.ME.Shared
                     }
                 }
             }
-            catch (WebException)
+            catch (Exception)
             {
                 _data = new KeyValuePair<bool, WFOScheduleViewerData>(false, null);
             }
