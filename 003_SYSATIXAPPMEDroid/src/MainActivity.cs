@@ -57,8 +57,9 @@ namespace SYSATIX.APP.ME.Droid
             // The certificate asset is copied into memory so the client holds the raw bytes, and
             // it must be set before LoadApplication starts the app.
             using (var cryptoStream = new MemoryStream())
+            using (var asset = this.Assets.Open("au.com.bralalin.me.p12"))
             {
-                this.Assets.Open("au.com.bralalin.me.p12").CopyTo(cryptoStream);
+                asset.CopyTo(cryptoStream);
                 client.RegWebSvcCertBytes = cryptoStream.ToArray();
             }
 
