@@ -37,11 +37,11 @@ namespace SYSATIX.APP.ME.Droid
                 textView.SetBackgroundColor(Android.Graphics.Color.White);
                 textView.SetHintTextColor(Android.Graphics.Color.Gray);
 
-                // Masks the input only when IsPassword is set. The transformation is assigned only
-                // if it is not already in place on a recycled view.
-                if (customCell.IsPassword && textView != null && textView.TransformationMethod != PasswordTransformationMethod.Instance)
+                // Masks the input only when IsPassword is set. The transformation is assigned or
+                // removed only if a recycled view does not already match the cell.
+                if (textView != null && customCell.IsPassword != (textView.TransformationMethod == PasswordTransformationMethod.Instance))
                 {
-                    textView.TransformationMethod = PasswordTransformationMethod.Instance;
+                    textView.TransformationMethod = customCell.IsPassword ? PasswordTransformationMethod.Instance : null;
 				}
 			}
 
