@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Threading.Tasks;
 using Java.Lang;
 using Java.Util;
 using SYSATIX.APP.ME;
@@ -113,6 +114,7 @@ namespace SYSATIX.APP.ME.Droid
 			CustomCalendarWeekTimelineView customCalendarWeekTimelineView;
 			IMEClient meClient;
 			Util util;
+			bool isReachable = true;
 			public MonthChangeEventDispatcher (Android.Views.View sender, CustomCalendarWeekTimelineView customCalendarWeekTimelineView)
 			{
 				this.sender = sender;
@@ -121,11 +123,12 @@ namespace SYSATIX.APP.ME.Droid
 				meClient = DependencyService.Get<IMEClient> ();
 				util = new Util ();
 			    // Training users skip the reachability check. For other users, .Result blocks
-			    // until the check finishes. An unreachable host only shows an alert, and the
-			    // dispatcher is still used.
+			    // until the check finishes; Task.Run keeps it off the UI thread's context so that
+			    // it cannot deadlock. An unreachable host shows an alert, and the dispatcher then
+			    // answers every month with no events instead of asking the server.
 			    if (!Session.User.IsTrainingUser) {
-					var result = util.WFMHostReachable(Session.User).Result;
-				    if(result == false)
+					isReachable = Task.Run(() => util.WFMHostReachable(Session.User)).Result;
+				    if(isReachable == false)
 				     {
 						Acr.UserDialogs.UserDialogs.Instance.Alert(AppConstants.HostNotReachableMsg, AppConstants.ServerOfflineMsg, AppConstants.GenericOkButtonTitle);
 					    return;
@@ -165,7 +168,7 @@ namespace SYSATIX.APP.ME.Droid
 			public IList<WeekViewEvent> OnMonthChange (int newYear, int newMonth)
 			{
 				List<WeekViewEvent> events = new List<WeekViewEvent> ();
-				return GetEvents(newYear, newMonth);
+				return isReachable ? GetEvents(newYear, newMonth) : events;
 			}
 
 			private Java.Util.Calendar GetCalendarDateTime (DateTime dateTime)
@@ -181,7 +184,7 @@ namespace SYSATIX.APP.ME.Droid
 
 			/// <summary>
 			/// Loads every state from the 1st to the last day of the month into the shared list.
-			/// The view's Appointments list is only appended to here and feeds the tap lookup.
+			/// The view's Appointments list gets the first state of each code, for the tap lookup.
 			/// </summary>
 			async void setWeekAndSingleDayViewEvents(int year, int month) {
 				Appointments.Clear ();
@@ -248,14 +251,16 @@ namespace SYSATIX.APP.ME.Droid
 								
 			  foreach(var state in _perspective.states) {
 			  
+			    if (!customCalendarWeekTimelineView.Appointments.Exists(x => x.code == state.code))
 			    customCalendarWeekTimelineView.Appointments.Add(state);
 				Appointments.Add (state);
 				}	
 			   }
 			}
 				else {
-					// .Result blocks until the server returns the month's perspectives.
-					lPerspective = meClient.TimeResolution(Session.User.DatabaseID, Session.User.EmpId, theDate, theLdNDate).Result;
+					// .Result blocks until the server returns the month's perspectives; the call runs
+					// off the UI thread's context so that it cannot deadlock.
+					lPerspective = Task.Run(() => meClient.TimeResolution(Session.User.DatabaseID, Session.User.EmpId, theDate, theLdNDate)).Result;
 
 				
 					foreach(var _perspective in lPerspective)
@@ -263,7 +268,8 @@ namespace SYSATIX.APP.ME.Droid
 
 						foreach(var state in _perspective.states) {
 							
-							customCalendarWeekTimelineView.Appointments.Add(state);
+							if (!customCalendarWeekTimelineView.Appointments.Exists(x => x.code == state.code))
+								customCalendarWeekTimelineView.Appointments.Add(state);
 							Appointments.Add (state);
 
 
