@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Threading.Tasks;
 using Com.Taltetix.Weekview;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
@@ -110,6 +111,7 @@ namespace SYSATIX.APP.ME.Droid
             IMEClient meClient = null;
             Util util = null;
             bool isLoaded = false;
+            bool isReachable = true;
             public MonthChangeEventDispatcher(Android.Views.View sender, CustomCalendarDayTimelineView customCalendarDayTimelineView)
             {
 
@@ -120,9 +122,11 @@ namespace SYSATIX.APP.ME.Droid
                 // Copied once here, so later changes to the element's isLoaded are not seen by
                 // this dispatcher.
                 isLoaded = customCalendarDayTimelineView.isLoaded;
-                // Blocks on the reachability check; training users skip it because their data is
-                // generated locally.
-                if (!Session.User.IsTrainingUser && !util.WFMHostReachable(Session.User).Result)
+                // Blocks on the reachability check, which Task.Run keeps off the UI thread's context
+                // so that it cannot deadlock; training users skip it because their data is
+                // generated locally. An unreachable host gets no requests from this dispatcher.
+                isReachable = Session.User.IsTrainingUser || Task.Run(() => util.WFMHostReachable(Session.User)).Result;
+                if (!isReachable)
                 {
                     Acr.UserDialogs.UserDialogs.Instance.Alert(AppConstants.HostNotReachableMsg, AppConstants.ServerOfflineMsg, AppConstants.GenericOkButtonTitle);
                     return;
@@ -182,15 +186,16 @@ namespace SYSATIX.APP.ME.Droid
                 return events;
             }
             /// <summary>
-            /// WeekView passes a 1-based month, matching DateTime.Month; any other month gets an
-            /// empty list so events are not drawn in every month page.
+            /// WeekView passes a 1-based month, matching DateTime.Month, and keeps what it gets for
+            /// that month, so the selected date's month gets all of its events; any other month (or
+            /// every month once the host was found unreachable) gets an empty list.
             /// </summary>
             public IList<WeekViewEvent> OnMonthChange(int newYear, int newMonth)
             {
                 var selectedDate = customCalendarDayTimelineView.selectedDate;
                 var events = new List<WeekViewEvent>();
-                if (selectedDate.Month == newMonth)
-                    events = (List<WeekViewEvent>)GetEvents(selectedDate.Year, selectedDate.Month, selectedDate.Day);
+                if (selectedDate.Month == newMonth && isReachable)
+                    events = (List<WeekViewEvent>)GetEvents(selectedDate.Year, selectedDate.Month);
                 return events;
             }
             private Java.Util.Calendar GetCalendarDateTime(DateTime dateTime)
@@ -207,7 +212,8 @@ namespace SYSATIX.APP.ME.Droid
 
             /// <summary>
             /// Although async, it contains no await, so it runs fully before returning and the
-            /// caller sees the filled list.
+            /// caller sees the filled list. Server calls run off the UI thread's context (Task.Run)
+            /// so that waiting on them cannot deadlock.
             /// </summary>
             private async void setWeekAndSingleDayViewEvents(int year, int month)
             {
@@ -273,9 +279,10 @@ namespace SYSATIX.APP.ME.Droid
                         foreach (var state in weekPerspective.states)
                         {
 
-                            // The element's list is only appended to, never cleared here, so it
-                            // grows with each load; it backs the tap lookup by code.
-                            customCalendarDayTimelineView.Appointments.Add(state);
+                            // The element's list is never cleared here, so it keeps the first
+                            // state of each code across loads; it backs the tap lookup by code.
+                            if (!customCalendarDayTimelineView.Appointments.Exists(x => x.code == state.code))
+                                customCalendarDayTimelineView.Appointments.Add(state);
                             Appointments.Add(state);
 
                         }
@@ -285,20 +292,22 @@ namespace SYSATIX.APP.ME.Droid
                 {
                     if (Session.User.IsAuthenticatedByDomain)
                     {
-                        foreach (var state in meClient.GetWFOTimeResolution(Session.User.DatabaseID, Session.User.userName, Session.User.password, currentMonDate, lastDayOfMonth, Session.User.isEncrypted).Result)
+                        foreach (var state in Task.Run(() => meClient.GetWFOTimeResolution(Session.User.DatabaseID, Session.User.userName, Session.User.password, currentMonDate, lastDayOfMonth, Session.User.isEncrypted)).Result)
                         {                                   
-                            customCalendarDayTimelineView.Appointments.Add(state);
+                            if (!customCalendarDayTimelineView.Appointments.Exists(x => x.code == state.code))
+                                customCalendarDayTimelineView.Appointments.Add(state);
                             Appointments.Add(state);
                         }
                     }
                     else
                     {
-                        var timeResolution = meClient.TimeResolution(Session.User.DatabaseID, Session.User.EmpId, currentMonDate, lastDayOfMonth.AddDays(1)).Result;
+                        var timeResolution = Task.Run(() => meClient.TimeResolution(Session.User.DatabaseID, Session.User.EmpId, currentMonDate, lastDayOfMonth.AddDays(1))).Result;
                         foreach (var weekPerspective in timeResolution)
                         {
                             foreach (var state in weekPerspective.states)
                             {                                       
-                                customCalendarDayTimelineView.Appointments.Add(state);
+                                if (!customCalendarDayTimelineView.Appointments.Exists(x => x.code == state.code))
+                                    customCalendarDayTimelineView.Appointments.Add(state);
                                 Appointments.Add(state);
                             }
                         }
@@ -371,7 +380,8 @@ namespace SYSATIX.APP.ME.Droid
                         foreach (var state in weekPerspective.states)
                         {
 
-                            customCalendarDayTimelineView.Appointments.Add(state);
+                            if (!customCalendarDayTimelineView.Appointments.Exists(x => x.code == state.code))
+                                customCalendarDayTimelineView.Appointments.Add(state);
                             Appointments.Add(state);
 
                         }
@@ -388,10 +398,11 @@ namespace SYSATIX.APP.ME.Droid
                         if (!isLoaded)
                         {
                             Appointments.Clear();
-                            foreach (var state in meClient.GetWFOTimeResolution(Session.User.DatabaseID, Session.User.userName, Session.User.password, startDateOfWeek, endDateOfWeek, Session.User.isEncrypted).Result)
+                            foreach (var state in Task.Run(() => meClient.GetWFOTimeResolution(Session.User.DatabaseID, Session.User.userName, Session.User.password, startDateOfWeek, endDateOfWeek, Session.User.isEncrypted)).Result)
                             {
                                 
-                                    customCalendarDayTimelineView.Appointments.Add(state);
+                                    if (!customCalendarDayTimelineView.Appointments.Exists(x => x.code == state.code))
+                                        customCalendarDayTimelineView.Appointments.Add(state);
                                     Appointments.Add(state);
                             }
                         }
@@ -403,12 +414,13 @@ namespace SYSATIX.APP.ME.Droid
                             Appointments.Clear();
                             // The end is pushed one more day, so this request reaches the Monday
                             // after the week.
-                            var timeResolution = meClient.TimeResolution(Session.User.DatabaseID, Session.User.EmpId, startDateOfWeek, endDateOfWeek.AddDays(1)).Result;
+                            var timeResolution = Task.Run(() => meClient.TimeResolution(Session.User.DatabaseID, Session.User.EmpId, startDateOfWeek, endDateOfWeek.AddDays(1))).Result;
                             foreach (var weekPerspective in timeResolution)
                             {
                                 foreach (State appointment in weekPerspective.states)
                                 {                                 
-                                        customCalendarDayTimelineView.Appointments.Add(appointment);
+                                        if (!customCalendarDayTimelineView.Appointments.Exists(x => x.code == appointment.code))
+                                            customCalendarDayTimelineView.Appointments.Add(appointment);
                                         Appointments.Add(appointment);
                                 }
                             }
