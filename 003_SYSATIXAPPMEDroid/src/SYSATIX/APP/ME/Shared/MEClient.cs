@@ -2415,8 +2415,8 @@ namespace SYSATIX.APP.ME.Shared
 
         /// <summary>
         /// Sends a whole-day segment update for a date range. The response handling is the same as
-        /// the detailed update: "Saved" unless the inner result reports failure, and String.Empty
-        /// when an exception is caught.
+        /// the detailed update: "Saved" unless the envelope or the inner result reports failure, and
+        /// String.Empty when an exception is caught.
         /// </summary>
         public async Task<String> GetWFOScheduleGeneralSegmentUpdate(int databaseID, string username, string password, Decimal empSk, DateTime startNomDate, DateTime stopNomDate, Decimal segSk, String memo, bool isEncrypted)
         {
@@ -2479,9 +2479,9 @@ namespace SYSATIX.APP.ME.Shared
                             }
                             else
                             {
-                                // An envelope-level failure falls through to "Saved", the same as
-                                // in the other update methods.
-                                result = "Saved";
+                                // An envelope-level failure is an error, the same as in the other
+                                // update methods.
+                                result = "Encountered Error Processing Request.";
                             }
                         }
                         else
@@ -2619,7 +2619,7 @@ namespace SYSATIX.APP.ME.Shared
                     }
                 }
             }
-            catch (WebException)
+            catch (Exception)
             {
                 _data = new KeyValuePair<bool, WFOScheduleViewerData>(false, null);
             }
@@ -2756,8 +2756,8 @@ namespace SYSATIX.APP.ME.Shared
 
         /// <summary>
         /// Sends a timed segment update. Start and stop dates go as yyyy-MM-dd, and the times are
-        /// derived from the current clock plus the supplied TimeSpans. Returns "Saved", an
-        /// "Encountered Error Processing Request" message, or String.Empty on an exception.
+        /// the supplied TimeSpans read as times of day. Returns "Saved", an "Encountered Error
+        /// Processing Request" message, or String.Empty on an exception.
         /// </summary>
         public async Task<String> GetWFOScheduleDetailedSegmentUpdate(int databaseID, string username, string password, Decimal empSk, DateTime startNomDate, DateTime stopNomDate, TimeSpan startTime, TimeSpan stopTime, Decimal segSk, String memo, bool isEncrypted)
         {
@@ -2783,8 +2783,8 @@ namespace SYSATIX.APP.ME.Shared
                             segSK = segSk,
                             startNomDate = startNomDate.ToString("yyyy-MM-dd"),
                             stopNomDate = stopNomDate.ToString("yyyy-MM-dd"),
-                            startTime = (DateTime.Now.Add(startTime)).ToString("HH:mm:ssK"),
-                            stopTime = (DateTime.Now.Add(stopTime)).ToString("HH:mm:ssK"),
+                            startTime = (DateTime.Today.Add(startTime)).ToString("HH:mm:ssK"),
+                            stopTime = (DateTime.Today.Add(stopTime)).ToString("HH:mm:ssK"),
                             memo = memo,
                             isEncrypted = isEncrypted
                         };
@@ -2804,8 +2804,8 @@ namespace SYSATIX.APP.ME.Shared
                         {
                             var resultResponse = JsonConvert.DeserializeObject<WFOSegmentUpdateResult>(responseString);
                             // There are two layers of Success. The outer flag is the envelope and
-                            // the inner one sits in Results. Only an outer success combined with
-                            // an inner failure produces an error message.
+                            // the inner one sits in Results. A failure in either produces an error
+                            // message.
                             if (resultResponse.Success)
                             {
                                 var response2 = resultResponse.Results;
@@ -2822,9 +2822,9 @@ namespace SYSATIX.APP.ME.Shared
                             }
                             else
                             {
-                                // An outer Success of false is still reported as "Saved". Only the
-                                // inner failure path is surfaced to the caller.
-                                result = "Saved";
+                                // An outer Success of false is reported as an error too, without
+                                // the inner Failure text.
+                                result = "Encountered Error Processing Request.";
                             }
                         }
                         else
@@ -2905,7 +2905,7 @@ namespace SYSATIX.APP.ME.Shared
                             }
                             else
                             {
-                                result = "Saved";
+                                result = "Encountered Error Processing Request.";
                             }
                         }
                         else
