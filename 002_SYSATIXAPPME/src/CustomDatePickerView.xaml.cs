@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
@@ -20,9 +21,11 @@ namespace SYSATIX.APP.ME
 			lblTitle.TextColor = Device.OnPlatform<Color> (Color.Black, Color.Black, Color.Black);
 
 			TapGestureRecognizer tgr = new TapGestureRecognizer();
-			// Each tap adds a new hidden DatePicker to the layout and focuses it to open the
-			// platform dialog, so children accumulate with repeated taps.
+			// Each tap replaces the hidden DatePicker of an earlier tap with a new one and focuses
+			// it to open the platform dialog.
 			tgr.Tapped += (sender, e) => {
+				foreach (DatePicker old in stackLayout.Children.OfType<DatePicker>().ToList())
+					stackLayout.Children.Remove(old);
 				DatePicker dp = new DatePicker();
 				dp.Date = SelectedValue;
 				dp.IsVisible = false;

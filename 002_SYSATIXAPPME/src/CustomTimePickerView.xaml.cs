@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Xamarin.Forms;
 
 namespace SYSATIX.APP.ME
@@ -24,7 +25,9 @@ namespace SYSATIX.APP.ME
                     IsVisible = false
                 };
 
-                //Add the picker control to the page  
+                //Replace the picker control of an earlier tap on the page  
+                foreach (TimePicker old in stackLayout.Children.OfType<TimePicker>().ToList())
+                    stackLayout.Children.Remove(old);
                 stackLayout.Children.Add(timePick);
 
                 //Set the focus to picker  

@@ -319,7 +319,7 @@ namespace SYSATIX.APP.ME
 
                     pickerStartTime.InitializePicker(SelectedDate);
 
-                    pickerEndTime.InitializePicker(EndDate);
+                    pickerEndTime.InitializePicker(SelectedDate);
                 }
             }
         }

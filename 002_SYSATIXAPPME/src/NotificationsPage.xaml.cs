@@ -32,7 +32,7 @@ namespace SYSATIX.APP.ME
 			// The dialog is awaited, so the selection is cleared and the alert saved only after
 			// the user dismisses it; the date is converted from the stored value to device local
 			// time.
-			await DisplayAlert (alert.title, alert.notificationDate.ToLocalTime().ToString("MMM dd yyyy HH:mmtt") + Environment.NewLine + alert.message, AppConstants.GenericOkButtonTitle);
+			await DisplayAlert (alert.title, alert.notificationDate.ToLocalTime().ToString("MMM dd yyyy hh:mmtt") + Environment.NewLine + alert.message, AppConstants.GenericOkButtonTitle);
 			((ListView)sender).SelectedItem = null;
 
 			alert.hasRead = true;

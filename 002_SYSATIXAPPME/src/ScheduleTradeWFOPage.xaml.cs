@@ -135,15 +135,15 @@ namespace SYSATIX.APP.ME
         }
 
         /// <summary>
-        /// The list is reloaded as "Open" on every appearance, so returning from a submit page or a
-        /// pop refreshes it, but the picker is not reset and may still show another filter.
+        /// The list is reloaded for the filter the picker shows on every appearance, so returning
+        /// from a submit page or a pop refreshes it.
         /// </summary>
         protected override async void OnAppearing()
         {
             base.OnAppearing();
             // getList is async void and not awaited, so OnAppearing returns before the list loads
             // and any exception it raises is not observed here.
-            getList("Open");
+            filterTrades_SelectedIndexChanged(filterTrades, EventArgs.Empty);
         }
 
         private async void OnItemTapped(object sender, ItemTappedEventArgs e)

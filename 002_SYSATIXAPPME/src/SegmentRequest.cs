@@ -154,11 +154,11 @@ namespace SYSATIX.APP.ME
 		}
 
 		/// <summary>
-		/// Cancelled requests show no date range.
+		/// Cancelled requests, and requests with no affected dates, show no date range.
 		/// </summary>
 		public string AffectedDateString {
 			get {
-				if (status.Equals ("CANC")) {
+				if (status.Equals ("CANC") || this.affectedDates.Count == 0) {
 					return string.Empty;
 				}
 				return Resources.AppResources.schduleTradeWFOSubmitPageAffectedDateText + this.getEarliestAffectedDate ().ToString (datePattern) + " - " + this.getLatestAffectedDate ().ToString (datePattern);

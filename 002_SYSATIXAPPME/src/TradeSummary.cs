@@ -122,14 +122,14 @@ namespace SYSATIX.APP.ME
         }
 
         /// <summary>
-        /// Cancelled requests ("1") show no affected dates.
+        /// Cancelled requests ("1"), and trades with no lines, show no affected dates.
         /// </summary>
         public string AffectedDateString
         {
 
             get
             {
-                if (Status.Equals("1"))
+                if (Status.Equals("1") || Lines.Count == 0)
                 {
                     return string.Empty;
                 }

@@ -136,8 +136,9 @@ namespace SYSATIX.APP.ME
 		/// <returns>The start time.</returns>
 		public DateTime getStartTime ()
 		{
-			var resultDT = DateTime.MaxValue;
-			DateTime.TryParse (this.startTime, out resultDT);
+			DateTime resultDT;
+			if (!DateTime.TryParse (this.startTime, out resultDT))
+				resultDT = DateTime.MaxValue;
 			return resultDT;
 		}
 
@@ -147,8 +148,9 @@ namespace SYSATIX.APP.ME
 		/// <returns>The stop time.</returns>
 		public DateTime getStopTime ()
 		{
-			var resultDT = DateTime.MaxValue;
-			DateTime.TryParse (this.stopTime, out resultDT);
+			DateTime resultDT;
+			if (!DateTime.TryParse (this.stopTime, out resultDT))
+				resultDT = DateTime.MaxValue;
 			return resultDT;
 		}
 
