@@ -5,6 +5,7 @@ using Telerik.XamarinForms.Common;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using System.Linq;
+using System.Threading.Tasks;
 using Acr.UserDialogs;
 
 namespace SYSATIX.APP.ME
@@ -22,6 +23,17 @@ namespace SYSATIX.APP.ME
 		/// equality test.
 		/// </summary>
 		private Dictionary<DateTime, SegmentSummary> segmentRange = new Dictionary<DateTime, SegmentSummary>();
+
+		/// <summary>
+		/// The month fetch last started. BindSegmentsTable waits for it, as the fetch replaces
+		/// segmentRange.
+		/// </summary>
+		private Task fetching = Task.CompletedTask;
+
+		/// <summary>
+		/// Counts the month fetches started, so that an earlier one finishing last is dropped.
+		/// </summary>
+		private int fetchesStarted;
 
 		private CustomCalendarMonthView sfCalendar;
 
@@ -63,7 +75,7 @@ namespace SYSATIX.APP.ME
 					BindSegmentsTable(calDate);
 				};
 
-				BindCalendarSelectable(DateTime.Today);
+				fetching = BindCalendarSelectable(DateTime.Today);
 				BindSegmentsTable(DateTime.Today);
 				calendar.Content = sfCalendar;
 				return;
@@ -97,12 +109,12 @@ namespace SYSATIX.APP.ME
 			// shift list, so no shifts from the old month remain shown.
 			radCalendar.DisplayDateChanged += (object sender, ValueChangedEventArgs<object> e) => {
 				DateTime dt = (DateTime)e.NewValue;
-				BindCalendarSelectable(dt);
+				fetching = BindCalendarSelectable(dt);
 				radCalendar.SelectedDate = null;
 				lviewShiftsOffered.ItemsSource = null;
 			};
 
-			BindCalendarSelectable(DateTime.Today);
+			fetching = BindCalendarSelectable(DateTime.Today);
 			BindSegmentsTable(DateTime.Today);
 			calendar.Content = radCalendar;
 		}
@@ -113,8 +125,9 @@ namespace SYSATIX.APP.ME
 		}
 			
 		// This method fetches the appointment data from WFM.
-		private async void BindCalendarSelectable(DateTime date)
+		private async Task BindCalendarSelectable(DateTime date)
 		{
+			int fetch = ++fetchesStarted;
 			// Get first day of the month
 			DateTime startOfMonth = new DateTime(date.Year, date.Month, 1);
 
@@ -171,12 +184,13 @@ namespace SYSATIX.APP.ME
 				Boolean isHostRechable = await util.WFMHostReachable (Session.User);
 				if(isHostRechable){
 
+					Dictionary<DateTime, SegmentSummary> range;
 					using (UserDialogs.Instance.Loading (AppConstants.GenericLoadingMsg)) {
 						if(Session.User.IsAuthenticatedByDomain){
 						
-							// The result replaces segmentRange, so the earlier Clear matters only
-							// to the training path.
-							segmentRange = await meClient.GetWFOSegmentSummary(
+							// The result replaces segmentRange below, so the earlier Clear matters
+							// only to the training path.
+							range = await meClient.GetWFOSegmentSummary(
 								Session.User.DatabaseID,
 								Session.User.userName,
 						   		Session.User.password,
@@ -185,13 +199,18 @@ namespace SYSATIX.APP.ME
 								startOfMonth.AddMonths(1).AddDays(-1),
 								Session.User.isEncrypted);
 						} else {
-							segmentRange = await meClient.ScheduleSegmentSummary(
+							range = await meClient.ScheduleSegmentSummary(
 						   		Session.User.DatabaseID, 
 								Session.User.EmpSK, 
 								startOfMonth, 
 								startOfMonth.AddMonths(1).AddDays(-1));	
 						}
 					}
+					// A later fetch has started, for the month now shown: this month is not bound.
+					if (fetch != fetchesStarted) {
+						return;
+					}
+					segmentRange = range;
 
 					if (Device.OS != TargetPlatform.Windows) {
 						List<Appointment> appointments = new List<Appointment>();
@@ -253,6 +272,7 @@ namespace SYSATIX.APP.ME
 		// This method extracts the segment details for the selected date.
 		private async void BindSegmentsTable(DateTime dateSelected)
 		{
+			await fetching;
 			// Pick the dates where schedule exist for the selected date
 			lviewShiftsOffered.ItemsSource =  segmentRange.Where(x =>
 				x.Key == dateSelected 

@@ -135,6 +135,26 @@ namespace SYSATIX.APP.ME.Tests
 			Assert.Equal(day, trade.Lines.Single().SourceDate);
 		}
 
+		[Fact]
+		public void EmailUserSeesTodaysShiftWhenTheShiftCalendarOpens()
+		{
+			// A shift today, also on a weekend.
+			var today = DateTime.Today;
+			var shift = new Segment { Code = 11, Emp = 1001, Date = today, Start = today.AddHours(8), Stop = today.AddHours(16.5) };
+			Store.Segments.Add(shift);
+			try
+			{
+				Tap(Find<View>(SignIn("jane@example.com", "secret1"), "btnScheduleTrade"));
+				((ITableViewController)All(WaitForPage<ScheduleTradePage>()).OfType<TableView>().Single()).Model.RowSelected(0, 0);
+				var shifts = Find<ListView>(WaitForPage<ScheduleTradeCalendar>(), "lviewShiftsOffered");
+				Assert.Equal(today, WaitFor(() => shifts.ItemsSource?.Cast<SegmentSummary>().SingleOrDefault(), "today's shift").nominalDate);
+			}
+			finally
+			{
+				Store.Segments.Remove(shift);
+			}
+		}
+
 		// ---- helpers ----
 
 		static Trade AddTrade(int key, decimal source, decimal target, int days)
