@@ -26,6 +26,7 @@ namespace SYSATIX.APP.ME
         DateTime _date;
         DateTime currentDateTime;
         bool isLoaded;
+        ToolbarItem toggleItem;
         #endregion
 
         #region Constructors
@@ -177,6 +178,11 @@ namespace SYSATIX.APP.ME
                 Content = customCalendarDayTimelineView;
 
                 ToolbarItems.Clear();
+                // Once loaded, the cleared toggle is added again, leading to the segment list.
+                if (isLoaded)
+                {
+                    TimeLineCalendar();
+                }
                 // Returning here keeps the week view and the previous and next buttons from being
                 // set up in portrait. Clearing the toolbar removes any buttons left from
                 // landscape.
@@ -446,14 +452,15 @@ namespace SYSATIX.APP.ME
 
         private void TimeLineList()
         {
-            // The toggle button is expected at index 0. Removing it before adding keeps a single
-            // toggle, which now leads to the timeline.
-            if (ToolbarItems.Count > 0)
+            // The toggle button is kept in toggleItem, as the previous and next buttons may come
+            // before it. Removing it before adding keeps a single toggle, which now leads to the
+            // timeline.
+            if (toggleItem != null)
             {
-                ToolbarItems.RemoveAt(0);
+                ToolbarItems.Remove(toggleItem);
             }
 
-            ToolbarItems.Add(new ToolbarItem(AppResources.scheduleViewerPageTimelineView + " >", "", async () =>
+            ToolbarItems.Add(toggleItem = new ToolbarItem(AppResources.scheduleViewerPageTimelineView + " >", "", async () =>
             {
                 if (Device.OS == TargetPlatform.iOS)
                 {
@@ -480,12 +487,12 @@ namespace SYSATIX.APP.ME
         private async Task TimeLineCalendar()
         {
             // Same swap as in TimeLineList, so the single toggle now leads to the segment list.
-            if (ToolbarItems.Count > 0)
+            if (toggleItem != null)
             {
-                ToolbarItems.RemoveAt(0);
+                ToolbarItems.Remove(toggleItem);
             }
 
-            ToolbarItems.Add(new ToolbarItem(AppResources.scheduleViewerPageSegmentView + " >", "", () => {
+            ToolbarItems.Add(toggleItem = new ToolbarItem(AppResources.scheduleViewerPageSegmentView + " >", "", () => {
                 OnSegmentViewButtonClicked();
             }));
         }

@@ -93,6 +93,18 @@ namespace SYSATIX.APP.ME.Tests
 		}
 
 		[Fact]
+		public void DomainUserKeepsTheSegmentListButtonAfterTurningThePhone()
+		{
+			Tap(Find<View>(SignInBob(), "btnScheduleViewer"));
+			((RadCalendar)Find<ContentView>(WaitForPage<ScheduleViewerPage>(), "calendar").Content).SelectedDate = DateTime.Today;
+			var timeline = WaitForPage<ScheduleViewerTimeline>();
+			WaitFor(() => timeline.ToolbarItems.FirstOrDefault(), "the segment view button");
+			timeline.Layout(new Rectangle(0, 0, 640, 360));
+			timeline.Layout(new Rectangle(0, 0, 360, 640));
+			Assert.Equal(AppResources.scheduleViewerPageSegmentView + " >", timeline.ToolbarItems.Single().Text);
+		}
+
+		[Fact]
 		public void TrainingUserSeesTheWeekdaySampleShifts()
 		{
 			StartApp();
