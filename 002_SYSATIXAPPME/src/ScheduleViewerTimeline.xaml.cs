@@ -407,15 +407,20 @@ namespace SYSATIX.APP.ME
                 customCalendarDayTimelineView.Appointments.Clear();
                 customCalendarWeekTimelineView.Appointments.Clear();
                 // When the host can't be reached, the views stay empty because they were cleared
-                // above, and an alert is shown instead.
-                if (await util.WFMHostReachable(Session.User).ConfigureAwait(false))
+                // above, and an alert is shown instead. The awaits resume on the caller's context,
+                // so a load started on the UI thread fills the views there, and a load started at
+                // the same time (the page appearing as it lays out) cannot fill them at once.
+                if (await util.WFMHostReachable(Session.User))
                 {
                     if (Session.User.IsAuthenticatedByDomain)
                     {
                         // Domain-authenticated users get a flat list of states. Other users get
                         // perspectives, each holding its own states.
-                        List<State> result = await meClient.GetWFOTimeResolution(Session.User.DatabaseID, Session.User.userName, Session.User.password, dateStart, dateEnd, Session.User.isEncrypted).ConfigureAwait(false);
+                        List<State> result = await meClient.GetWFOTimeResolution(Session.User.DatabaseID, Session.User.userName, Session.User.password, dateStart, dateEnd, Session.User.isEncrypted);
 
+                        // Cleared again, as another load may have filled the views meanwhile.
+                        customCalendarDayTimelineView.Appointments.Clear();
+                        customCalendarWeekTimelineView.Appointments.Clear();
                         foreach (State s in result)
                         {
                             if (s.startTime.Date.Equals(date) || s.stopTime.Date.Equals(date))
@@ -427,9 +432,11 @@ namespace SYSATIX.APP.ME
                     }
                     else
                     {
-                        var wholeResult = await meClient.TimeResolution(Session.User.DatabaseID, Session.User.EmpId, dateStart, dateEnd).ConfigureAwait(false);
+                        var wholeResult = await meClient.TimeResolution(Session.User.DatabaseID, Session.User.EmpId, dateStart, dateEnd);
 
                         //update view
+                        customCalendarDayTimelineView.Appointments.Clear();
+                        customCalendarWeekTimelineView.Appointments.Clear();
                         foreach (Perspective p in wholeResult)
                         {
                             foreach (State s in p.states)
