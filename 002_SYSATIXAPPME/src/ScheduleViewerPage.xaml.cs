@@ -129,7 +129,9 @@ namespace SYSATIX.APP.ME {
 
         protected override async void OnAppearing () {
             base.OnAppearing ();
-            calendar.Content = radCalendar;
+            // Windows keeps its month view, as it has no RadCalendar.
+            if (Device.OS != TargetPlatform.Windows)
+                calendar.Content = radCalendar;
 
             if (!(Session.User.IsAuthenticatedByDomain)){
                 using (UserDialogs.Instance.Loading (AppConstants.GenericLoadingMsg))
