@@ -377,7 +377,8 @@ namespace SYSATIX.APP.ME {
                     item.Reverse ();
                 }
             } catch (Exception exception) {
-
+                // The caller reports it, rather than listing half-parsed leaves.
+                throw;
             }
         }
 
@@ -415,6 +416,8 @@ namespace SYSATIX.APP.ME {
                     await this.DisplayAlert (AppConstants.HostNotReachableMsg, AppConstants.ServerOfflineMsg, AppConstants.GenericOkButtonTitle);
                 }
             } catch (Exception exception) {
+                // Passed on, so that leaves with blank placeholders are not listed.
+                throw;
             }
         }
 
@@ -553,6 +556,9 @@ namespace SYSATIX.APP.ME {
                     await this.DisplayAlert (AppConstants.HostNotReachableMsg, AppConstants.ServerOfflineMsg, AppConstants.GenericOkButtonTitle);
                 }                 
             } catch (Exception exception) {
+                // The list drops the previous month's leaves, and the user is told.
+                lviewLeaves.ItemsSource = null;
+                await this.DisplayAlert (AppConstants.GenericRequestFailedMsg, exception.Message, AppConstants.GenericOkButtonTitle);
             }
         }
 
