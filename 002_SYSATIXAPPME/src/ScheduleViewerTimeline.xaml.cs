@@ -26,6 +26,7 @@ namespace SYSATIX.APP.ME
         DateTime _date;
         DateTime currentDateTime;
         bool isLoaded;
+        ToolbarItem toggleItem;
         #endregion
 
         #region Constructors
@@ -177,6 +178,11 @@ namespace SYSATIX.APP.ME
                 Content = customCalendarDayTimelineView;
 
                 ToolbarItems.Clear();
+                // Once loaded, the cleared toggle is added again, leading to the segment list.
+                if (isLoaded)
+                {
+                    TimeLineCalendar();
+                }
                 // Returning here keeps the week view and the previous and next buttons from being
                 // set up in portrait. Clearing the toolbar removes any buttons left from
                 // landscape.
@@ -401,15 +407,20 @@ namespace SYSATIX.APP.ME
                 customCalendarDayTimelineView.Appointments.Clear();
                 customCalendarWeekTimelineView.Appointments.Clear();
                 // When the host can't be reached, the views stay empty because they were cleared
-                // above, and an alert is shown instead.
-                if (await util.WFMHostReachable(Session.User).ConfigureAwait(false))
+                // above, and an alert is shown instead. The awaits resume on the caller's context,
+                // so a load started on the UI thread fills the views there, and a load started at
+                // the same time (the page appearing as it lays out) cannot fill them at once.
+                if (await util.WFMHostReachable(Session.User))
                 {
                     if (Session.User.IsAuthenticatedByDomain)
                     {
                         // Domain-authenticated users get a flat list of states. Other users get
                         // perspectives, each holding its own states.
-                        List<State> result = await meClient.GetWFOTimeResolution(Session.User.DatabaseID, Session.User.userName, Session.User.password, dateStart, dateEnd, Session.User.isEncrypted).ConfigureAwait(false);
+                        List<State> result = await meClient.GetWFOTimeResolution(Session.User.DatabaseID, Session.User.userName, Session.User.password, dateStart, dateEnd, Session.User.isEncrypted);
 
+                        // Cleared again, as another load may have filled the views meanwhile.
+                        customCalendarDayTimelineView.Appointments.Clear();
+                        customCalendarWeekTimelineView.Appointments.Clear();
                         foreach (State s in result)
                         {
                             if (s.startTime.Date.Equals(date) || s.stopTime.Date.Equals(date))
@@ -421,9 +432,11 @@ namespace SYSATIX.APP.ME
                     }
                     else
                     {
-                        var wholeResult = await meClient.TimeResolution(Session.User.DatabaseID, Session.User.EmpId, dateStart, dateEnd).ConfigureAwait(false);
+                        var wholeResult = await meClient.TimeResolution(Session.User.DatabaseID, Session.User.EmpId, dateStart, dateEnd);
 
                         //update view
+                        customCalendarDayTimelineView.Appointments.Clear();
+                        customCalendarWeekTimelineView.Appointments.Clear();
                         foreach (Perspective p in wholeResult)
                         {
                             foreach (State s in p.states)
@@ -446,14 +459,15 @@ namespace SYSATIX.APP.ME
 
         private void TimeLineList()
         {
-            // The toggle button is expected at index 0. Removing it before adding keeps a single
-            // toggle, which now leads to the timeline.
-            if (ToolbarItems.Count > 0)
+            // The toggle button is kept in toggleItem, as the previous and next buttons may come
+            // before it. Removing it before adding keeps a single toggle, which now leads to the
+            // timeline.
+            if (toggleItem != null)
             {
-                ToolbarItems.RemoveAt(0);
+                ToolbarItems.Remove(toggleItem);
             }
 
-            ToolbarItems.Add(new ToolbarItem(AppResources.scheduleViewerPageTimelineView + " >", "", async () =>
+            ToolbarItems.Add(toggleItem = new ToolbarItem(AppResources.scheduleViewerPageTimelineView + " >", "", async () =>
             {
                 if (Device.OS == TargetPlatform.iOS)
                 {
@@ -480,12 +494,12 @@ namespace SYSATIX.APP.ME
         private async Task TimeLineCalendar()
         {
             // Same swap as in TimeLineList, so the single toggle now leads to the segment list.
-            if (ToolbarItems.Count > 0)
+            if (toggleItem != null)
             {
-                ToolbarItems.RemoveAt(0);
+                ToolbarItems.Remove(toggleItem);
             }
 
-            ToolbarItems.Add(new ToolbarItem(AppResources.scheduleViewerPageSegmentView + " >", "", () => {
+            ToolbarItems.Add(toggleItem = new ToolbarItem(AppResources.scheduleViewerPageSegmentView + " >", "", () => {
                 OnSegmentViewButtonClicked();
             }));
         }
