@@ -410,10 +410,11 @@ namespace SYSATIX.APP.ME
                                                                                                   Session.User.isEncrypted);
                             }
                         }
-                        // A reply containing "Error" anywhere counts as a failure, and its text
+                        // No reply (the client returns an empty string when the call fails) or a
+                        // reply containing "Error" anywhere counts as a failure, and its text
                         // becomes the alert message. The loading dialog is already disposed here,
                         // so it does not cover the alert.
-                        if (result.Contains("Error"))
+                        if (string.IsNullOrEmpty(result) || result.Contains("Error"))
                         {
                             await DisplayAlert(AppConstants.GenericRequestFailedMsg, result, AppConstants.GenericOkButtonTitle);
                         }
@@ -456,7 +457,7 @@ namespace SYSATIX.APP.ME
 
                         // Same failure test as the domain path, but only a generic message is
                         // shown.
-                        if (result.Contains("Error"))
+                        if (string.IsNullOrEmpty(result) || result.Contains("Error"))
                         {
                             await DisplayAlert(AppConstants.GenericRequestFailedMsg, AppConstants.GenericRequestFailedMsg, AppConstants.GenericOkButtonTitle);
                         }

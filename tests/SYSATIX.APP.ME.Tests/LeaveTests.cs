@@ -194,6 +194,25 @@ namespace SYSATIX.APP.ME.Tests
 			Assert.Equal(count, Store.Requests.Count);
 		}
 
+		[Fact]
+		public void ASubmissionThatNeverReachesTheServerIsReportedAsFailed()
+		{
+			var submit = Next(OpenLeave(SignIn("jane@example.com", "secret1")));
+			Pick(submit, "Annual Leave");
+			var meClient = DependencyService.Get<IMEClient>();
+			var wfm = meClient.WfmWebSvcUrl;
+			meClient.WfmWebSvcUrl = "http://127.0.0.1:1";
+			try
+			{
+				All(submit).OfType<Button>().Single().SendClicked();
+				Assert.Equal(AppConstants.GenericRequestFailedMsg, Answer(AppConstants.GenericOkButtonTitle).Title);
+			}
+			finally
+			{
+				meClient.WfmWebSvcUrl = wfm;
+			}
+		}
+
 		static int Minutes(string hhmm) => int.Parse(hhmm.Split(':')[0]) * 60 + int.Parse(hhmm.Split(':')[1]);
 		static string Hours(int minutes) => minutes / 60 + ":" + (minutes % 60).ToString("00");
 	}
