@@ -759,13 +759,16 @@ namespace SYSATIX.APP.ME
 
                             // Unnamed segments take their name and colors from a lookup keyed by
                             // segmentCodeSk converted to decimal. The lookup runs once per such
-                            // segment, and a code missing from its result throws.
+                            // segment, and a code missing from its result leaves the segment
+                            // unnamed.
                             if (string.IsNullOrEmpty(_seg.segmentName))
                             {
                                 using (UserDialogs.Instance.Loading(AppConstants.GenericLoadingMsg))
                                 {
                                     var resultDict = await meClient.SegmentCodeLookup(Session.User.DatabaseID, _seg.segmentCodeSk);
                                     var _meSegmentCodeSKdict = resultDict;
+                                    if (!_meSegmentCodeSKdict.ContainsKey(Convert.ToDecimal(_seg.segmentCodeSk)))
+                                        continue;
 
                                     _seg.color = _meSegmentCodeSKdict[Convert.ToDecimal(_seg.segmentCodeSk)].getColor();
 

@@ -93,6 +93,28 @@ namespace SYSATIX.APP.ME.Tests
 		}
 
 		[Fact]
+		public void DomainUserSegmentListLeavesOutASegmentOfAnUnknownCode()
+		{
+			var day = ShiftDays(1002).First();
+			var unknown = new Server.Segment { Code = 424242, Emp = 1002, Date = day, Start = day.AddHours(10), Stop = day.AddHours(11), Detail = true };
+			Store.Segments.Add(unknown);
+			try
+			{
+				Tap(Find<View>(SignInBob(), "btnScheduleViewer"));
+				((RadCalendar)Find<ContentView>(WaitForPage<ScheduleViewerPage>(), "calendar").Content).SelectedDate = day;
+				var timeline = WaitForPage<ScheduleViewerTimeline>();
+				((IMenuItemController)WaitFor(() => timeline.ToolbarItems.FirstOrDefault(), "the segment view button")).Activate();
+				var list = WaitFor(() => ((timeline.Content as StackLayout)?.Children[0] as StackLayout)?.Children.OfType<ListView>().FirstOrDefault(), "the segment list");
+				var rows = ((IEnumerable<GrouppedSegment>)list.ItemsSource).Single();
+				Assert.Equal(Store.Segments.Count(s => s.Emp == 1002 && s.Date == day) - 1, rows.Count);
+			}
+			finally
+			{
+				Store.Segments.Remove(unknown);
+			}
+		}
+
+		[Fact]
 		public void DomainUserKeepsTheSegmentListButtonAfterTurningThePhone()
 		{
 			Tap(Find<View>(SignInBob(), "btnScheduleViewer"));
