@@ -41,6 +41,8 @@ namespace SYSATIX.APP.ME.Tests
 			Assert.Equal(day.AddHours(16.5), Time(events.Last().EndTime));
 			Assert.Contains(events, e => e.Name == "Break");
 			Assert.NotEmpty(dayView.Appointments);
+			// The view asks once for the month: it gets every week's shifts, not only the selected day's week.
+			Assert.Subset(Events(dayView, day).Select(e => Start(e).Date).ToHashSet(), days.ToHashSet());
 
 			// Landscape: the week timeline's renderer gets the states of every shift of the month.
 			foreach (var p in StandIn.DeviceHost.Chain())
