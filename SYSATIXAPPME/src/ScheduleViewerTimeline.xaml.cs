@@ -750,9 +750,8 @@ namespace SYSATIX.APP.ME
                     {
                         // Start and end are the same date, so only one day is fetched.
                         var result = await meClient.GetWFOScheduleSegment(Session.User.DatabaseID, Session.User.userName, Session.User.password, _selectedDate, _selectedDate, string.Empty, Session.User.isEncrypted);
-                        foreach (WFMSegment item in result)
+                        foreach (WFMSegment _seg in result)
                         {
-                            WFMSegment _seg = item;
                             _seg.timeRange = _seg.getTimeRange();
                             _seg.timeDiff = _seg.getTimeDiff();
                             _seg.hasMemo = _seg.getHasMemo();
@@ -765,8 +764,7 @@ namespace SYSATIX.APP.ME
                             {
                                 using (UserDialogs.Instance.Loading(AppConstants.GenericLoadingMsg))
                                 {
-                                    var resultDict = await meClient.SegmentCodeLookup(Session.User.DatabaseID, _seg.segmentCodeSk);
-                                    var _meSegmentCodeSKdict = resultDict;
+                                    var _meSegmentCodeSKdict = await meClient.SegmentCodeLookup(Session.User.DatabaseID, _seg.segmentCodeSk);
                                     if (!_meSegmentCodeSKdict.ContainsKey(Convert.ToDecimal(_seg.segmentCodeSk)))
                                         continue;
 
