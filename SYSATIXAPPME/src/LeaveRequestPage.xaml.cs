@@ -385,10 +385,9 @@ namespace SYSATIX.APP.ME
                                     UserDialogs.Instance.Loading(
                                         AppConstants.GenericLoadingMsg))
                                 {
-                                    var contentTemp =
+                                    balanceList =
                                         await meClient.GetWFOPersonalAccountBalances(Session.User.DatabaseID, Session.User.userName, Session.User.password, date,
                                             accountList, this.personalAccountType, Session.User.isEncrypted);
-                                    balanceList = contentTemp;
                                 }
                             }
                             else
@@ -397,10 +396,9 @@ namespace SYSATIX.APP.ME
                                     UserDialogs.Instance.Loading(
                                         AppConstants.GenericLoadingMsg))
                                 {
-                                    var content =
+                                    balanceList =
                                         await
                                         meClient.AllPersonalAccountBalanceLookup(Session.User.DatabaseID, Session.User.EmpId, date, accountList, this.personalAccountType);
-                                    balanceList = content;
                                 }
                             }
 
@@ -501,11 +499,10 @@ namespace SYSATIX.APP.ME
                                 {
                                     accountList = string.Empty + groupAllowance.Key;
                                     groupAllownceName = groupAllowance.Value.code;
-                                    var groupContent =
+                                    groupSummaryDate =
                                         await
                                         meClient.PostWFOGroupAllowanceSnapshot(Session.User.DatabaseID, Session.User.userName, Session.User.password, accountList, date,
                                             date, Session.User.isEncrypted);
-                                    groupSummaryDate = groupContent;
 
                                     if (groupSummaryDate != null)
                                     {
@@ -515,10 +512,9 @@ namespace SYSATIX.APP.ME
                                             {
                                                 accountList = string.Empty + groupAllowance.Key;
                                                 groupAllownceName = groupAllowance.Value.code;
-                                                var summaryDateContent =
+                                                groupSummaryDate =
                                                     await
                                                     meClient.PostWFOGroupAllowanceSnapshot(Session.User.DatabaseID, Session.User.userName, Session.User.password, accountList, date, date, Session.User.isEncrypted);
-                                                groupSummaryDate = summaryDateContent;
 
                                                 if (groupSummaryDate != null)
                                                 {
