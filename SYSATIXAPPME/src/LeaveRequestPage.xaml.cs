@@ -323,7 +323,6 @@ namespace SYSATIX.APP.ME
         private async void setPersonalAccountBalance(DateTime date)
         {
             List<PersonalAccountBalance> balanceList = new List<PersonalAccountBalance>();
-            date.ToString("dddd, MMM dd");
 
             try
             {
@@ -348,7 +347,6 @@ namespace SYSATIX.APP.ME
                             {
                                 using (UserDialogs.Instance.Loading(AppConstants.GenericLoadingMsg))
                                 {
-                                    var personalTypeList = this.personalAccountType;
                                     this.personalAccountType = await this.meClient.GetWFOPersonalAccounts(
                                                                    Session.User.DatabaseID,
                                                                    Session.User.userName,
@@ -360,7 +358,6 @@ namespace SYSATIX.APP.ME
                             {
                                 using (UserDialogs.Instance.Loading(AppConstants.GenericLoadingMsg))
                                 {
-                                    var personalTypeList = this.personalAccountType;
                                     this.personalAccountType = await this.meClient.PersonalAccountLookup(Session.User.DatabaseID);
                                 }
                             }
@@ -486,7 +483,6 @@ namespace SYSATIX.APP.ME
 
                             using (UserDialogs.Instance.Loading(AppConstants.GenericLoadingMsg))
                             {
-                                var groupTypeList = this.groupAllowanceAccountType;
                                 this.groupAllowanceAccountType = await this.meClient.GetWFOGroupAllowanceAccounts(
                                                                  Session.User.DatabaseID,
                                                                  Session.User.userName,

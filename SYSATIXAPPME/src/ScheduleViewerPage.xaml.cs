@@ -453,7 +453,6 @@ namespace SYSATIX.APP.ME {
         }
 
         async Task setLeaveEvents (DateTime date) {
-            var dateString = date.ToString("dddd, MMM dd");
             try {
                 if(Session.User.IsTrainingUser){
                     List<object> items = new List<object>();
