@@ -372,8 +372,7 @@ namespace SYSATIX.APP.ME
                     // Status is a string, so the descending sort is ordinal on text; "0.1" sorts
                     // before "0", so items in status "0.1" come first, then each status group runs
                     // from oldest to newest CreatedOn.
-                    var tempSortList = tradeList.OrderByDescending(x => x.Status).ThenBy(x => x.CreatedOn);
-                    this.BindingContext = tempSortList;
+                    this.BindingContext = tradeList.OrderByDescending(x => x.Status).ThenBy(x => x.CreatedOn);
                 }
             }
             else
