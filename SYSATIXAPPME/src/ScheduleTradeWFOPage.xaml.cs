@@ -173,7 +173,7 @@ namespace SYSATIX.APP.ME
                             var cancelAnswer = await DisplayAlert(AppResources.scheduleTradeWFOPageCancelTradeText, AppResources.scheduleTradeWFOPageConfirmCancelTrade, AppResources.genericYesText, AppResources.genericNoText);
                             if (cancelAnswer)
                             {
-                                bool didAccept = false;
+                                bool didCancel = false;
                                 // The loading dialog is disposed before any result alert is shown,
                                 // so it never covers the alert.
                                 using (UserDialogs.Instance.Loading(AppConstants.GenericLoadingMsg))
@@ -181,10 +181,10 @@ namespace SYSATIX.APP.ME
                                     // Key arrives as a string and Convert.ToDecimal throws on a
                                     // value that is not a number, which would end this async void
                                     // handler with an unobserved crash.
-                                    didAccept = await meClient.PostWFOCancelTrade(Session.User.DatabaseID, Session.User.userName, Session.User.password, Convert.ToDecimal(request.Key), Session.User.isEncrypted);
+                                    didCancel = await meClient.PostWFOCancelTrade(Session.User.DatabaseID, Session.User.userName, Session.User.password, Convert.ToDecimal(request.Key), Session.User.isEncrypted);
                                 }
 
-                                if (didAccept)
+                                if (didCancel)
                                 {
                                     await DisplayAlert(AppConstants.TradeRequestCancelled, AppConstants.SuccessfulMsg, AppConstants.GenericOkButtonTitle);
                                 }
@@ -227,13 +227,13 @@ namespace SYSATIX.APP.ME
                             var cancelAnswer = await DisplayAlert(AppResources.scheduleTradeWFOPageCancelTradeText, AppResources.scheduleTradeWFOPageConfirmCancelTrade, AppResources.genericYesText, AppResources.genericNoText);
                             if (cancelAnswer)
                             {
-                                bool didAccept = false;
+                                bool didCancel = false;
                                 using (UserDialogs.Instance.Loading(AppConstants.GenericLoadingMsg))
                                 {
-                                    didAccept = await meClient.PostWFOCancelTrade(Session.User.DatabaseID, Session.User.userName, Session.User.password, Convert.ToDecimal(request.Key), Session.User.isEncrypted);
+                                    didCancel = await meClient.PostWFOCancelTrade(Session.User.DatabaseID, Session.User.userName, Session.User.password, Convert.ToDecimal(request.Key), Session.User.isEncrypted);
                                 }
 
-                                if (didAccept)
+                                if (didCancel)
                                 {
                                     await DisplayAlert(AppConstants.TradeRequestCancelled, AppConstants.SuccessfulMsg, AppConstants.GenericOkButtonTitle);
                                 }
