@@ -35,7 +35,7 @@ namespace SYSATIX.APP.ME {
 
         public bool isInitial = true;
 
-        public ScheduleViewerPage (DateTime _date) {
+        public ScheduleViewerPage (DateTime start) {
             InitializeComponent ();
 
             NavigationPage.SetBackButtonTitle (this, SYSATIX.APP.ME.Resources.AppResources.genericBackText);
@@ -47,8 +47,6 @@ namespace SYSATIX.APP.ME {
 
             meClient = DependencyService.Get<IMEClient> ();
             util = DependencyService.Get<IUtil>();
-
-            var start = _date;
 
             startOfCurrentMonth = new DateTime(start.Year, start.Month, 1);
 
