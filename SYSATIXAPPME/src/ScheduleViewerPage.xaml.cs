@@ -87,10 +87,10 @@ namespace SYSATIX.APP.ME {
                         // month's last day and the next month is used. For example, Jan 31 becomes
                         // Feb 1, giving Feb. Jan 15 gives Jan 16, so Jan 15 is kept and the month
                         // is Jan.
-                        var previousMonth = ((DateTime)e.NewValue).AddDays (1);
-                        previousMonth = previousMonth.Day != 1 ? (DateTime)e.NewValue : ((DateTime)e.NewValue).AddDays(1);
+                        var displayMonth = ((DateTime)e.NewValue).AddDays (1);
+                        displayMonth = displayMonth.Day != 1 ? (DateTime)e.NewValue : ((DateTime)e.NewValue).AddDays(1);
                         // Both reloads below read this field, so it must be set before they run.
-                        startOfCurrentMonth = new DateTime(previousMonth.Year, previousMonth.Month, 1);
+                        startOfCurrentMonth = new DateTime(displayMonth.Year, displayMonth.Month, 1);
                         using(UserDialogs.Instance.Loading(AppConstants.GenericLoadingMsg)){
                             await setMonthAppointments(startOfCurrentMonth);
                             await setLeaveEvents(startOfCurrentMonth);
