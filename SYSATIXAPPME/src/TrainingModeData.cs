@@ -83,10 +83,7 @@ namespace SYSATIX.APP.ME
                 {
                 };
 
-                SegmentCategory Al2 = new SegmentCategory();
-
-                // The list holds Al twice, so both entries are the same instance, and Al2 is not
-                // in it.
+                // The list holds Al twice, so both entries are the same instance.
                 return new List<SegmentCategory>()
                 {
                     Al, Al
