@@ -472,11 +472,11 @@ namespace SYSATIX.APP.ME
                     // list already bound stays in place.
                     if (this.isChangedDateGroup)
                     {
-                        bool value;
-                        value = await this.util.WFMHostReachable(Session.User);
+                        bool available;
+                        available = await this.util.WFMHostReachable(Session.User);
                         var groupBalanceList = new ObservableCollection<GroupBalance>();
 
-                        if (value == true)
+                        if (available == true)
                         {
                             var accountList = string.Empty;
                             var groupAllownceName = string.Empty;
