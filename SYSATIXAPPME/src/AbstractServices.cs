@@ -318,7 +318,7 @@ namespace SYSATIX.APP.ME
 		Task<Dictionary<decimal,SegmentCode>> SegmentCodeLookup (int databaseID, string segmentList);
 		/// <summary>
 		/// ScheduleSegmentListFilter
-		/// calls the IM ScheduleSegmentFilter web service to retrieve a logset of segments
+		/// calls the IM ScheduleSegmentFilter web service to retrieve a set of segments
 		/// </summary>
 		/// <returns>The segment list filter.</returns>
 		/// <param name="databaseID">DB ID.</param>
@@ -329,7 +329,7 @@ namespace SYSATIX.APP.ME
 		Task<List<WFMSegment>> ScheduleSegmentListFilter (int databaseID, string empID, DateTime fromNomDate, DateTime toNomDate,string segmentList);
 		/// <summary>
 		/// ScheduleSegmentFilter 
-		/// calls the IM ScheduleSegmentSummary web service to retrieve segments for a logset of employees
+		/// calls the IM ScheduleSegmentSummary web service to retrieve segments for a set of employees
 		/// </summary>
 		/// <returns>The segment filter.</returns>
 		/// <param name="databaseId">Database identifier.</param>
@@ -516,7 +516,7 @@ namespace SYSATIX.APP.ME
         /// <param name="isCreationDate">If set to <c>true</c> is creation date.</param>
         Task<string> GetWFOScheduleGeneralSegmentUpdate(int databaseID, string username, string password, decimal empSk, DateTime startNomDate, DateTime stopNomDate, decimal segSk, string memo, bool isCreationDate);
         /// <summary>
-        /// calls the IM ScheduleSegmentFilter web service to retrieve segments for a logset of employees
+        /// calls the IM ScheduleSegmentFilter web service to retrieve segments for a set of employees
         /// </summary>
         /// <returns>The WFO schedule segment filter task.</returns>
         /// <param name="databaseID">DB ID.</param>
@@ -529,7 +529,7 @@ namespace SYSATIX.APP.ME
         Task<List<WFMSegment>> GetWFOScheduleSegment(int databaseID, string username, string password, DateTime fromNomDate, DateTime toNomDate, string segList, bool isEncrypted);
         /// <summary>
         /// retrieves WFO schedule viewer data
-        /// calls the IM ScheduleSegmentFilter web service to retrieve segments for a logset of employees
+        /// calls the IM ScheduleSegmentFilter web service to retrieve segments for a set of employees
         /// </summary>
         /// <returns>The WFO schedule viewer data task.</returns>
         /// <param name="databaseID">DB ID.</param>
@@ -554,7 +554,7 @@ namespace SYSATIX.APP.ME
         Task<List<State>> GetWFOTimeResolution(int databaseID, string username, string password, DateTime startDate, DateTime stopDate, bool isEncrypted);
         /// <summary>
         /// cancels the WFO request
-        /// calls the IM ChemistryRequestCancel web service to cancel a pending request
+        /// calls the MSegment/PostWFOCancelRequest web service to cancel a pending request
         /// </summary>
         /// <returns>The WFO cancel request task.</returns>
         /// <param name="databaseID">DB ID.</param>
@@ -616,7 +616,7 @@ namespace SYSATIX.APP.ME
         /// <param name="isEncyrpted">If set to <c>true</c> is encyrpted.</param>
         Task<List<TradeSummary>> GetWFOGetFutureTrades(int databaseID, string username, string password, bool isEncyrpted);
         /// <summary>
-        /// calls the IM ScheduleCreateFullDaySegmentLookupsecond web service to get a summary of all full day scheduled 
+        /// calls the IM ScheduleCreateFullDaySegmentLookup web service to get a summary of all full day scheduled 
         /// segments that have occurred in the past according to the time frame passed as parameters
         /// </summary>
         /// <returns>The WFO get past trades task.</returns>
