@@ -56,11 +56,11 @@ namespace SYSATIX.APP.ME.Droid
 
             // The certificate asset is copied into memory so the client holds the raw bytes, and
             // it must be set before LoadApplication starts the app.
-            using (var cryptoStream = new MemoryStream())
+            using (var certificateStream = new MemoryStream())
             using (var asset = this.Assets.Open("au.com.bralalin.me.p12"))
             {
-                asset.CopyTo(cryptoStream);
-                client.RegWebSvcCertBytes = cryptoStream.ToArray();
+                asset.CopyTo(certificateStream);
+                client.RegWebSvcCertBytes = certificateStream.ToArray();
             }
 
             LoadApplication(new App());
