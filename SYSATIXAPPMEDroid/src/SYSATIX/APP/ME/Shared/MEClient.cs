@@ -2462,14 +2462,14 @@ namespace SYSATIX.APP.ME.Shared
                             var resultResponse = JsonConvert.DeserializeObject<WFOSegmentUpdateResult>(responseString);
                             if (resultResponse.Success)
                             {
-                                var response2 = resultResponse.Results;
+                                var segmentUpdate = resultResponse.Results;
 
                                 // The inner Results object carries its own Success and Failure.
                                 // Its Failure text is appended to a fixed prefix so the caller can
                                 // display it.
-                                if (!response2.Success)
+                                if (!segmentUpdate.Success)
                                 {
-                                    result = "Encountered Error Processing Request. Error: " + response2.Failure;
+                                    result = "Encountered Error Processing Request. Error: " + segmentUpdate.Failure;
                                     return result;
                                 }
                                 else
@@ -2808,11 +2808,11 @@ namespace SYSATIX.APP.ME.Shared
                             // message.
                             if (resultResponse.Success)
                             {
-                                var response2 = resultResponse.Results;
+                                var segmentUpdate = resultResponse.Results;
 
-                                if (!response2.Success)
+                                if (!segmentUpdate.Success)
                                 {
-                                    result = "Encountered Error Processing Request. Error: " + response2.Failure;
+                                    result = "Encountered Error Processing Request. Error: " + segmentUpdate.Failure;
                                     return result;
                                 }
                                 else
@@ -2891,11 +2891,11 @@ namespace SYSATIX.APP.ME.Shared
                             var resultResponse = JsonConvert.DeserializeObject<WFOSegmentUpdateResult>(responseString);
                             if (resultResponse.Success)
                             {
-                                var response2 = resultResponse.Results;
+                                var segmentUpdate = resultResponse.Results;
 
-                                if (!response2.Success)
+                                if (!segmentUpdate.Success)
                                 {
-                                    result = "Encountered Error Processing Request. Error: " + response2.Failure;
+                                    result = "Encountered Error Processing Request. Error: " + segmentUpdate.Failure;
                                     return result;
                                 }
                                 else
