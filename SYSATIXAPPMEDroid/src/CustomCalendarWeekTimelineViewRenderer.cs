@@ -40,8 +40,8 @@ namespace SYSATIX.APP.ME.Droid
 		/// </summary>
 		public DateTime ConvertDateToDateTime (Java.Util.Date date)
 		{
-			DateTime time1 = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
-			return time1.AddMilliseconds((double)date.Time);
+			DateTime epoch = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+			return epoch.AddMilliseconds((double)date.Time);
 		}
 
 		protected override void OnElementChanged (ElementChangedEventArgs<CustomCalendarWeekTimelineView> e)
