@@ -191,7 +191,7 @@ namespace SYSATIX.APP.ME.Droid
 				DateTime theDate = new DateTime (year, month, 1);
 
 				// Date time last day number
-				DateTime theLdNDate = new DateTime (year, month, DateTime.DaysInMonth (year, month));
+				DateTime lastDayOfMonth = new DateTime (year, month, DateTime.DaysInMonth (year, month));
 
 				List<Perspective> lPerspective;
 
@@ -203,7 +203,7 @@ namespace SYSATIX.APP.ME.Droid
 					Perspective perspective = new Perspective{ states = lstState  };
 					lPerspective.Add(perspective);
 
-				while (theDate <= theLdNDate) {
+				while (theDate <= lastDayOfMonth) {
 								
 				DayOfWeek dow = theDate.DayOfWeek;
 			    if(!(dow.Equals(DayOfWeek.Saturday) || dow.Equals(DayOfWeek.Sunday) || dow.Equals(DayOfWeek.Tuesday) || dow.Equals(DayOfWeek.Thursday)))
@@ -260,7 +260,7 @@ namespace SYSATIX.APP.ME.Droid
 				else {
 					// .Result blocks until the server returns the month's perspectives; the call runs
 					// off the UI thread's context so that it cannot deadlock.
-					lPerspective = Task.Run(() => meClient.TimeResolution(Session.User.DatabaseID, Session.User.EmpId, theDate, theLdNDate)).Result;
+					lPerspective = Task.Run(() => meClient.TimeResolution(Session.User.DatabaseID, Session.User.EmpId, theDate, lastDayOfMonth)).Result;
 
 				
 					foreach(var _perspective in lPerspective)
