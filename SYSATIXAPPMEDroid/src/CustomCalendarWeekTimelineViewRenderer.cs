@@ -77,9 +77,9 @@ namespace SYSATIX.APP.ME.Droid
 					// The event Name holds the State code set in GetEvents. The first state with
 					// that code supplies the alert title, and no match gives an empty title.
 					State appoinmentItem = customCalendarWeekTimelineView.Appointments.Find(x => x.code==ee.P0.Name);
-					var appointmentCode = appoinmentItem == null ? "" : appoinmentItem.description;
+					var appointmentDescription = appoinmentItem == null ? "" : appoinmentItem.description;
 
-					Acr.UserDialogs.UserDialogs.Instance.Alert(message, appointmentCode, AppResources.genericOkText);
+					Acr.UserDialogs.UserDialogs.Instance.Alert(message, appointmentDescription, AppResources.genericOkText);
 				};
 
 
