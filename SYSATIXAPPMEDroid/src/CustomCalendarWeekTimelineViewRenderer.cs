@@ -167,8 +167,7 @@ namespace SYSATIX.APP.ME.Droid
 
 			public IList<WeekViewEvent> OnMonthChange (int newYear, int newMonth)
 			{
-				List<WeekViewEvent> events = new List<WeekViewEvent> ();
-				return isReachable ? GetEvents(newYear, newMonth) : events;
+				return isReachable ? GetEvents(newYear, newMonth) : new List<WeekViewEvent> ();
 			}
 
 			private Java.Util.Calendar GetCalendarDateTime (DateTime dateTime)
