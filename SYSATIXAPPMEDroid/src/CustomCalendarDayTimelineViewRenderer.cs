@@ -59,8 +59,7 @@ namespace SYSATIX.APP.ME.Droid
                 // time, so later month requests load around it.
                 weekViewTimeline.Scroll += (sender, se) =>
             {
-                var _selectedDate = ConvertDateToDateTime(se.P0.Time).ToLocalTime();
-                customCalendarDayTimelineView.selectedDate = _selectedDate;
+                customCalendarDayTimelineView.selectedDate = ConvertDateToDateTime(se.P0.Time).ToLocalTime();
             };
 
                 weekViewTimeline.DateTimeInterpreter = new CustomDateTimeInterpreter();
