@@ -236,39 +236,39 @@ namespace SYSATIX.APP.ME.Droid
                         {
                             if (currentMonDate.DayOfWeek.Equals(DayOfWeek.Tuesday) || currentMonDate.DayOfWeek.Equals(DayOfWeek.Thursday))
                             {
-                                var len1 = new State("-102147482581", "-102147483315.0", "Admin Work", "Administration Work", "65535.0", "0.0", currentMonDate.AddHours(8).AddMinutes(30), currentMonDate.AddHours(10).AddMinutes(30), currentMonDate);
-                                var len2 = new State("-102147482582", "-102147483315.0", "Break 1st", "First Break", "65280.0", "0.0", currentMonDate.AddHours(10).AddMinutes(30), currentMonDate.AddHours(10).AddMinutes(45), currentMonDate);
-                                var len3 = new State("-102147482583", "-102147483315.0", "Admin Work", "Administration Work", "65535.0", "0.0", currentMonDate.AddHours(10).AddMinutes(45), currentMonDate.AddHours(13), currentMonDate);
-                                var len4 = new State("-102147482584", "-102147483315.0", "Lunch", "Lunch Break", "16777215.0", "0.0", currentMonDate.AddHours(13), currentMonDate.AddHours(14), currentMonDate);
-                                var len5 = new State("-102147482585", "-102147483315.0", "Admin Work", "Administration Work", "65535.0", "0.0", currentMonDate.AddHours(14), currentMonDate.AddHours(15).AddMinutes(30), currentMonDate);
-                                var len6 = new State("-102147482586", "-102147483315.0", "Break Last", "Last Break", "65280.0", "0.0", currentMonDate.AddHours(15).AddMinutes(30), currentMonDate.AddHours(15).AddMinutes(45), currentMonDate);
-                                var len7 = new State("-102147482587", "-102147483315.0", "Admin Work", "Administration Work", "65535.0", "0.0", currentMonDate.AddHours(15).AddMinutes(45), currentMonDate.AddHours(17).AddMinutes(30), currentMonDate);
-                                trainingStates.Add(len1);
-                                trainingStates.Add(len2);
-                                trainingStates.Add(len3);
+                                var clockIn = new State("-102147482581", "-102147483315.0", "Admin Work", "Administration Work", "65535.0", "0.0", currentMonDate.AddHours(8).AddMinutes(30), currentMonDate.AddHours(10).AddMinutes(30), currentMonDate);
+                                var breakFirst = new State("-102147482582", "-102147483315.0", "Break 1st", "First Break", "65280.0", "0.0", currentMonDate.AddHours(10).AddMinutes(30), currentMonDate.AddHours(10).AddMinutes(45), currentMonDate);
+                                var adminWorkPostFirst = new State("-102147482583", "-102147483315.0", "Admin Work", "Administration Work", "65535.0", "0.0", currentMonDate.AddHours(10).AddMinutes(45), currentMonDate.AddHours(13), currentMonDate);
+                                var lunch = new State("-102147482584", "-102147483315.0", "Lunch", "Lunch Break", "16777215.0", "0.0", currentMonDate.AddHours(13), currentMonDate.AddHours(14), currentMonDate);
+                                var adminWorkPostLunch = new State("-102147482585", "-102147483315.0", "Admin Work", "Administration Work", "65535.0", "0.0", currentMonDate.AddHours(14), currentMonDate.AddHours(15).AddMinutes(30), currentMonDate);
+                                var breakLast = new State("-102147482586", "-102147483315.0", "Break Last", "Last Break", "65280.0", "0.0", currentMonDate.AddHours(15).AddMinutes(30), currentMonDate.AddHours(15).AddMinutes(45), currentMonDate);
+                                var adminWorkPostLast = new State("-102147482587", "-102147483315.0", "Admin Work", "Administration Work", "65535.0", "0.0", currentMonDate.AddHours(15).AddMinutes(45), currentMonDate.AddHours(17).AddMinutes(30), currentMonDate);
+                                trainingStates.Add(clockIn);
+                                trainingStates.Add(breakFirst);
+                                trainingStates.Add(adminWorkPostFirst);
                                 // Added out of time order; the timeline places events by their
                                 // times, not by list order.
-                                trainingStates.Add(len6);
-                                trainingStates.Add(len5);
-                                trainingStates.Add(len4);
-                                trainingStates.Add(len7);
+                                trainingStates.Add(breakLast);
+                                trainingStates.Add(adminWorkPostLunch);
+                                trainingStates.Add(lunch);
+                                trainingStates.Add(adminWorkPostLast);
                             }
                             else
                             {
-                                var len1 = new State("-102147482581", "-102147483315.0", "Admin Work", "Administration Work", "65535.0", "0.0", currentMonDate.AddHours(9), currentMonDate.AddHours(11), currentMonDate);
-                                var len2 = new State("-102147482582", "-102147483315.0", "Break 1st", "First Break", "65280.0", "0.0", currentMonDate.AddHours(11), currentMonDate.AddHours(11).AddMinutes(15), currentMonDate);
-                                var len3 = new State("-102147482583", "-102147483315.0", "Admin Work", "Administration Work", "65535.0", "0.0", currentMonDate.AddHours(11).AddMinutes(15), currentMonDate.AddHours(13), currentMonDate);
-                                var len4 = new State("-102147482584", "-102147483315.0", "Lunch", "Lunch Break", "16777215.0", "0.0", currentMonDate.AddHours(13), currentMonDate.AddHours(14), currentMonDate);
-                                var len5 = new State("-102147482585", "-102147483315.0", "Admin Work", "Administration Work", "65535.0", "0.0", currentMonDate.AddHours(14), currentMonDate.AddHours(15), currentMonDate);
-                                var len6 = new State("-102147482586", "-102147483315.0", "Break Last", "Last Break", "65280.0", "0.0", currentMonDate.AddHours(15), currentMonDate.AddHours(15).AddMinutes(15), currentMonDate);
-                                var len7 = new State("-102147482587", "-102147483315.0", "Admin Work", "Administration Work", "65535.0", "0.0", currentMonDate.AddHours(15).AddMinutes(15), currentMonDate.AddHours(17), currentMonDate);
-                                trainingStates.Add(len1);
-                                trainingStates.Add(len2);
-                                trainingStates.Add(len3);
-                                trainingStates.Add(len6);
-                                trainingStates.Add(len5);
-                                trainingStates.Add(len4);
-                                trainingStates.Add(len7);
+                                var clockIn = new State("-102147482581", "-102147483315.0", "Admin Work", "Administration Work", "65535.0", "0.0", currentMonDate.AddHours(9), currentMonDate.AddHours(11), currentMonDate);
+                                var breakFirst = new State("-102147482582", "-102147483315.0", "Break 1st", "First Break", "65280.0", "0.0", currentMonDate.AddHours(11), currentMonDate.AddHours(11).AddMinutes(15), currentMonDate);
+                                var adminWorkPostFirst = new State("-102147482583", "-102147483315.0", "Admin Work", "Administration Work", "65535.0", "0.0", currentMonDate.AddHours(11).AddMinutes(15), currentMonDate.AddHours(13), currentMonDate);
+                                var lunch = new State("-102147482584", "-102147483315.0", "Lunch", "Lunch Break", "16777215.0", "0.0", currentMonDate.AddHours(13), currentMonDate.AddHours(14), currentMonDate);
+                                var adminWorkPostLunch = new State("-102147482585", "-102147483315.0", "Admin Work", "Administration Work", "65535.0", "0.0", currentMonDate.AddHours(14), currentMonDate.AddHours(15), currentMonDate);
+                                var breakLast = new State("-102147482586", "-102147483315.0", "Break Last", "Last Break", "65280.0", "0.0", currentMonDate.AddHours(15), currentMonDate.AddHours(15).AddMinutes(15), currentMonDate);
+                                var adminWorkPostLast = new State("-102147482587", "-102147483315.0", "Admin Work", "Administration Work", "65535.0", "0.0", currentMonDate.AddHours(15).AddMinutes(15), currentMonDate.AddHours(17), currentMonDate);
+                                trainingStates.Add(clockIn);
+                                trainingStates.Add(breakFirst);
+                                trainingStates.Add(adminWorkPostFirst);
+                                trainingStates.Add(breakLast);
+                                trainingStates.Add(adminWorkPostLunch);
+                                trainingStates.Add(lunch);
+                                trainingStates.Add(adminWorkPostLast);
                             }
                         }
                         currentMonDate = currentMonDate.AddDays(1);
@@ -338,37 +338,37 @@ namespace SYSATIX.APP.ME.Droid
                         {
                             if (startDateOfWeek.DayOfWeek.Equals(DayOfWeek.Tuesday) || startDateOfWeek.DayOfWeek.Equals(DayOfWeek.Thursday))
                             {
-                                var len1 = new State("-102147482581", "-102147483315.0", "Admin Work", "Administration Work", "65535.0", "0.0", startDateOfWeek.AddHours(8).AddMinutes(30), startDateOfWeek.AddHours(10).AddMinutes(30), startDateOfWeek);
-                                var len2 = new State("-102147482582", "-102147483315.0", "Break 1st", "First Break", "65280.0", "0.0", startDateOfWeek.AddHours(10).AddMinutes(30), startDateOfWeek.AddHours(10).AddMinutes(45), startDateOfWeek);
-                                var len3 = new State("-102147482583", "-102147483315.0", "Admin Work", "Administration Work", "65535.0", "0.0", startDateOfWeek.AddHours(10).AddMinutes(45), startDateOfWeek.AddHours(13), startDateOfWeek);
-                                var len4 = new State("-102147482584", "-102147483315.0", "Lunch", "Lunch Break", "16777215.0", "0.0", startDateOfWeek.AddHours(13), startDateOfWeek.AddHours(14), startDateOfWeek);
-                                var len5 = new State("-102147482585", "-102147483315.0", "Admin Work", "Administration Work", "65535.0", "0.0", startDateOfWeek.AddHours(14), startDateOfWeek.AddHours(15).AddMinutes(30), startDateOfWeek);
-                                var len6 = new State("-102147482586", "-102147483315.0", "Break Last", "Last Break", "65280.0", "0.0", startDateOfWeek.AddHours(15).AddMinutes(30), startDateOfWeek.AddHours(15).AddMinutes(45), startDateOfWeek);
-                                var len7 = new State("-102147482587", "-102147483315.0", "Admin Work", "Administration Work", "65535.0", "0.0", startDateOfWeek.AddHours(15).AddMinutes(45), startDateOfWeek.AddHours(17).AddMinutes(30), startDateOfWeek);
-                                trainingStates.Add(len1);
-                                trainingStates.Add(len2);
-                                trainingStates.Add(len3);
-                                trainingStates.Add(len6);
-                                trainingStates.Add(len5);
-                                trainingStates.Add(len4);
-                                trainingStates.Add(len7);
+                                var clockIn = new State("-102147482581", "-102147483315.0", "Admin Work", "Administration Work", "65535.0", "0.0", startDateOfWeek.AddHours(8).AddMinutes(30), startDateOfWeek.AddHours(10).AddMinutes(30), startDateOfWeek);
+                                var breakFirst = new State("-102147482582", "-102147483315.0", "Break 1st", "First Break", "65280.0", "0.0", startDateOfWeek.AddHours(10).AddMinutes(30), startDateOfWeek.AddHours(10).AddMinutes(45), startDateOfWeek);
+                                var adminWorkPostFirst = new State("-102147482583", "-102147483315.0", "Admin Work", "Administration Work", "65535.0", "0.0", startDateOfWeek.AddHours(10).AddMinutes(45), startDateOfWeek.AddHours(13), startDateOfWeek);
+                                var lunch = new State("-102147482584", "-102147483315.0", "Lunch", "Lunch Break", "16777215.0", "0.0", startDateOfWeek.AddHours(13), startDateOfWeek.AddHours(14), startDateOfWeek);
+                                var adminWorkPostLunch = new State("-102147482585", "-102147483315.0", "Admin Work", "Administration Work", "65535.0", "0.0", startDateOfWeek.AddHours(14), startDateOfWeek.AddHours(15).AddMinutes(30), startDateOfWeek);
+                                var breakLast = new State("-102147482586", "-102147483315.0", "Break Last", "Last Break", "65280.0", "0.0", startDateOfWeek.AddHours(15).AddMinutes(30), startDateOfWeek.AddHours(15).AddMinutes(45), startDateOfWeek);
+                                var adminWorkPostLast = new State("-102147482587", "-102147483315.0", "Admin Work", "Administration Work", "65535.0", "0.0", startDateOfWeek.AddHours(15).AddMinutes(45), startDateOfWeek.AddHours(17).AddMinutes(30), startDateOfWeek);
+                                trainingStates.Add(clockIn);
+                                trainingStates.Add(breakFirst);
+                                trainingStates.Add(adminWorkPostFirst);
+                                trainingStates.Add(breakLast);
+                                trainingStates.Add(adminWorkPostLunch);
+                                trainingStates.Add(lunch);
+                                trainingStates.Add(adminWorkPostLast);
                             }
                             else
                             {
-                                var len1 = new State("-102147482581", "-102147483315.0", "Admin Work", "Administration Work", "65535.0", "0.0", startDateOfWeek.AddHours(9), startDateOfWeek.AddHours(11), startDateOfWeek);
-                                var len2 = new State("-102147482582", "-102147483315.0", "Break 1st", "First Break", "65280.0", "0.0", startDateOfWeek.AddHours(11), startDateOfWeek.AddHours(11).AddMinutes(15), startDateOfWeek);
-                                var len3 = new State("-102147482583", "-102147483315.0", "Admin Work", "Administration Work", "65535.0", "0.0", startDateOfWeek.AddHours(11).AddMinutes(15), startDateOfWeek.AddHours(13), startDateOfWeek);
-                                var len4 = new State("-102147482584", "-102147483315.0", "Lunch", "Lunch Break", "16777215.0", "0.0", startDateOfWeek.AddHours(13), startDateOfWeek.AddHours(14), startDateOfWeek);
-                                var len5 = new State("-102147482585", "-102147483315.0", "Admin Work", "Administration Work", "65535.0", "0.0", startDateOfWeek.AddHours(14), startDateOfWeek.AddHours(15), startDateOfWeek);
-                                var len6 = new State("-102147482586", "-102147483315.0", "Break Last", "Last Break", "65280.0", "0.0", startDateOfWeek.AddHours(15), startDateOfWeek.AddHours(15).AddMinutes(15), startDateOfWeek);
-                                var len7 = new State("-102147482587", "-102147483315.0", "Admin Work", "Administration Work", "65535.0", "0.0", startDateOfWeek.AddHours(15).AddMinutes(15), startDateOfWeek.AddHours(17), startDateOfWeek);
-                                trainingStates.Add(len1);
-                                trainingStates.Add(len2);
-                                trainingStates.Add(len3);
-                                trainingStates.Add(len6);
-                                trainingStates.Add(len5);
-                                trainingStates.Add(len4);
-                                trainingStates.Add(len7);
+                                var clockIn = new State("-102147482581", "-102147483315.0", "Admin Work", "Administration Work", "65535.0", "0.0", startDateOfWeek.AddHours(9), startDateOfWeek.AddHours(11), startDateOfWeek);
+                                var breakFirst = new State("-102147482582", "-102147483315.0", "Break 1st", "First Break", "65280.0", "0.0", startDateOfWeek.AddHours(11), startDateOfWeek.AddHours(11).AddMinutes(15), startDateOfWeek);
+                                var adminWorkPostFirst = new State("-102147482583", "-102147483315.0", "Admin Work", "Administration Work", "65535.0", "0.0", startDateOfWeek.AddHours(11).AddMinutes(15), startDateOfWeek.AddHours(13), startDateOfWeek);
+                                var lunch = new State("-102147482584", "-102147483315.0", "Lunch", "Lunch Break", "16777215.0", "0.0", startDateOfWeek.AddHours(13), startDateOfWeek.AddHours(14), startDateOfWeek);
+                                var adminWorkPostLunch = new State("-102147482585", "-102147483315.0", "Admin Work", "Administration Work", "65535.0", "0.0", startDateOfWeek.AddHours(14), startDateOfWeek.AddHours(15), startDateOfWeek);
+                                var breakLast = new State("-102147482586", "-102147483315.0", "Break Last", "Last Break", "65280.0", "0.0", startDateOfWeek.AddHours(15), startDateOfWeek.AddHours(15).AddMinutes(15), startDateOfWeek);
+                                var adminWorkPostLast = new State("-102147482587", "-102147483315.0", "Admin Work", "Administration Work", "65535.0", "0.0", startDateOfWeek.AddHours(15).AddMinutes(15), startDateOfWeek.AddHours(17), startDateOfWeek);
+                                trainingStates.Add(clockIn);
+                                trainingStates.Add(breakFirst);
+                                trainingStates.Add(adminWorkPostFirst);
+                                trainingStates.Add(breakLast);
+                                trainingStates.Add(adminWorkPostLunch);
+                                trainingStates.Add(lunch);
+                                trainingStates.Add(adminWorkPostLast);
                             }
                         }
                         startDateOfWeek = startDateOfWeek.AddDays(1);
