@@ -31,18 +31,18 @@ namespace SYSATIX.APP.ME.Droid {
 		
 		
 
-		protected override void OnElementChanged (ElementChangedEventArgs<Page> _page)
+		protected override void OnElementChanged (ElementChangedEventArgs<Page> args)
 		{
-			base.OnElementChanged (_page);
+			base.OnElementChanged (args);
 
 
 			var app = (Activity)Xamarin.Forms.Forms.Context;
 
-			if (_page.NewElement == null) {
+			if (args.NewElement == null) {
 				return;
 			}
 
-            var page = (PinCodePage)_page.NewElement;
+            var page = (PinCodePage)args.NewElement;
 			userDetail = page.GetUserDetails ();
 				
 
