@@ -22,7 +22,7 @@ namespace SYSATIX.APP.ME.Droid {
 	/// </summary>
 	public class CustomLockScreenPinCodeViewRenderer : PageRenderer {
 
-		public int ConfrimPasswordCount { get; private set; }
+		public int WrongPasscodeCount { get; private set; }
 
 		public string IntialPassCode { get; private set; }
 
@@ -52,7 +52,7 @@ namespace SYSATIX.APP.ME.Droid {
 			PasscodeManager.ShowCancelButton = true;
 
 			// Counts wrong entries for both confirming and unlocking, and is reset on success.
-			ConfrimPasswordCount = 0;
+			WrongPasscodeCount = 0;
 
 			PasscodeManager.PasscodeEntered += (sender, x) => {
 
@@ -68,7 +68,7 @@ namespace SYSATIX.APP.ME.Droid {
 						Toast.MakeText (app, AppConstants.PinCodeConfirmMessage, ToastLength.Long).Show ();
 					} else {
 						if (x.GetPasscodeAsString () == IntialPassCode) {
-							ConfrimPasswordCount = 0;
+							WrongPasscodeCount = 0;
 							userDetail.PinCode = IntialPassCode;
 						    userDetail.PinCodeDateTime = DateTime.UtcNow;
 
@@ -76,11 +76,11 @@ namespace SYSATIX.APP.ME.Droid {
 							PasscodeManager.Dismiss();
                             page.NavigateToWFMPage();
 						} else {
-							ConfrimPasswordCount = ConfrimPasswordCount + 1;
+							WrongPasscodeCount = WrongPasscodeCount + 1;
 							// After three mismatches the account credentials are removed and the
 							// user is sent to login.
-							if (ConfrimPasswordCount >=3) {
-								ConfrimPasswordCount = 0;
+							if (WrongPasscodeCount >=3) {
+								WrongPasscodeCount = 0;
 								page.RemoveAccountCredentials ();
 								// Set while dismissing, so the cancel handler, which acts only
 								// when this is false, skips this dismissal.
@@ -98,7 +98,7 @@ namespace SYSATIX.APP.ME.Droid {
 					}
 				} else {
 					if (x.GetPasscodeAsString () == userDetail.PinCode) {
-						ConfrimPasswordCount = 0;
+						WrongPasscodeCount = 0;
 						// A successful unlock refreshes PinCodeDateTime, which restarts the
 						// timeout window.
 						userDetail.PinCodeDateTime = DateTime.UtcNow;
@@ -107,9 +107,9 @@ namespace SYSATIX.APP.ME.Droid {
 						page.NavigateToWFMPage ();
 					}				
 					else {					
-						ConfrimPasswordCount = ConfrimPasswordCount + 1;
-						if (ConfrimPasswordCount >= 3) {
-							ConfrimPasswordCount = 0;							
+						WrongPasscodeCount = WrongPasscodeCount + 1;
+						if (WrongPasscodeCount >= 3) {
+							WrongPasscodeCount = 0;							
 							Session.isPinPromptDismiss = true;
 							PasscodeManager.Dismiss ();
 							Toast.MakeText (app, AppConstants.PinCodeConfirmMaxTries, ToastLength.Long).Show ();
@@ -135,7 +135,7 @@ namespace SYSATIX.APP.ME.Droid {
 					Session.isPinPromptDismiss = true; /*set the seesion variable to true when the pin code windows is dismissed*/
 					var answer = await page.DisplayAlert (AppConstants.PinCodeTitle, AppConstants.PinCodeConfirmResetMessage, AppResources.genericYesText, AppResources.genericNoText);
 					if (answer) {
-							ConfrimPasswordCount = 0;
+							WrongPasscodeCount = 0;
 						page.RemoveAccountCredentials ();
 						await page.DisplayAlert (AppConstants.PinCodeTitle, AppConstants.PinCodeResetSuccessfulMessage, AppResources.genericOkText);
 						page.NavigateToLogin ();
@@ -145,7 +145,7 @@ namespace SYSATIX.APP.ME.Droid {
 					}
 					Session.isPinPromptDismiss = false; /*set the seesion variable to false when the pin code windows is dismissed*/
 				} else {
-					ConfrimPasswordCount = 0;
+					WrongPasscodeCount = 0;
 					PasscodeManager.Dismiss ();
 					page.RemoveAccountCredentials ();
 					page.NavigateToLogin ();
