@@ -21,9 +21,6 @@ namespace SYSATIX.APP.ME.Droid
         protected override void OnElementChanged(ElementChangedEventArgs<Xamarin.Forms.View> e)
         {
             base.OnElementChanged(e);
-
-                 // The element is read as dynamic but not used further.
-                 var element = e.NewElement as dynamic;
         }
     }
 }
