@@ -40,8 +40,8 @@ namespace SYSATIX.APP.ME.Droid
 		/// </summary>
 		public DateTime ConvertDateToDateTime (Java.Util.Date date)
 		{
-			DateTime time1 = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
-			return time1.AddMilliseconds((double)date.Time);
+			DateTime epoch = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+			return epoch.AddMilliseconds((double)date.Time);
 		}
 
 		protected override void OnElementChanged (ElementChangedEventArgs<CustomCalendarWeekTimelineView> e)
@@ -77,9 +77,9 @@ namespace SYSATIX.APP.ME.Droid
 					// The event Name holds the State code set in GetEvents. The first state with
 					// that code supplies the alert title, and no match gives an empty title.
 					State appoinmentItem = customCalendarWeekTimelineView.Appointments.Find(x => x.code==ee.P0.Name);
-					var appointmentCode = appoinmentItem == null ? "" : appoinmentItem.description;
+					var appointmentDescription = appoinmentItem == null ? "" : appoinmentItem.description;
 
-					Acr.UserDialogs.UserDialogs.Instance.Alert(message, appointmentCode, AppResources.genericOkText);
+					Acr.UserDialogs.UserDialogs.Instance.Alert(message, appointmentDescription, AppResources.genericOkText);
 				};
 
 
@@ -167,8 +167,7 @@ namespace SYSATIX.APP.ME.Droid
 
 			public IList<WeekViewEvent> OnMonthChange (int newYear, int newMonth)
 			{
-				List<WeekViewEvent> events = new List<WeekViewEvent> ();
-				return isReachable ? GetEvents(newYear, newMonth) : events;
+				return isReachable ? GetEvents(newYear, newMonth) : new List<WeekViewEvent> ();
 			}
 
 			private Java.Util.Calendar GetCalendarDateTime (DateTime dateTime)
@@ -191,7 +190,7 @@ namespace SYSATIX.APP.ME.Droid
 				DateTime theDate = new DateTime (year, month, 1);
 
 				// Date time last day number
-				DateTime theLdNDate = new DateTime (year, month, DateTime.DaysInMonth (year, month));
+				DateTime lastDayOfMonth = new DateTime (year, month, DateTime.DaysInMonth (year, month));
 
 				List<Perspective> lPerspective;
 
@@ -203,7 +202,7 @@ namespace SYSATIX.APP.ME.Droid
 					Perspective perspective = new Perspective{ states = lstState  };
 					lPerspective.Add(perspective);
 
-				while (theDate <= theLdNDate) {
+				while (theDate <= lastDayOfMonth) {
 								
 				DayOfWeek dow = theDate.DayOfWeek;
 			    if(!(dow.Equals(DayOfWeek.Saturday) || dow.Equals(DayOfWeek.Sunday) || dow.Equals(DayOfWeek.Tuesday) || dow.Equals(DayOfWeek.Thursday)))
@@ -260,7 +259,7 @@ namespace SYSATIX.APP.ME.Droid
 				else {
 					// .Result blocks until the server returns the month's perspectives; the call runs
 					// off the UI thread's context so that it cannot deadlock.
-					lPerspective = Task.Run(() => meClient.TimeResolution(Session.User.DatabaseID, Session.User.EmpId, theDate, theLdNDate)).Result;
+					lPerspective = Task.Run(() => meClient.TimeResolution(Session.User.DatabaseID, Session.User.EmpId, theDate, lastDayOfMonth)).Result;
 
 				
 					foreach(var _perspective in lPerspective)
